@@ -83,6 +83,7 @@ namespace dte
             X509Certificate2 certificado)
         {
             Certificado = certificado;
+            Autorizacion = aut;
             _EncabezadoDocumento = enc;
 
             // Certificado and EncabezadoDocumento are assigned before this check, so a rejected
@@ -98,7 +99,7 @@ namespace dte
 
             // The declared encoding stays in the loaded documents as their XML declaration.
             xmlDTE.AppendLine("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>");
-            xmlDTE.AppendLine("<DTE xmlns=\"http://www.sii.cl/SiiDte\" version=\"1.0\">");
+            xmlDTE.AppendLine("<DTE xmlns=\"http://www.sii.cl/SiiDte\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" version=\"1.0\">");
 
             // DTEid is placed into the attribute without character conversion.
             xmlDTE.AppendLine("<Documento ID=\"" + enc.DTEid + "\">");
@@ -594,7 +595,7 @@ namespace dte
                 if (Helper.BuscarNodoPorNombre(nodoDocumentoList, "DirDest") != null) ed.DireccionDestino = Helper.BuscarNodoPorNombre(nodoDocumentoList, "DirDest").InnerText;
                 if (Helper.BuscarNodoPorNombre(nodoDocumentoList, "CmnaDest") != null) ed.ComunaDestino = Helper.BuscarNodoPorNombre(nodoDocumentoList, "CmnaDest").InnerText;
                 if (Helper.BuscarNodoPorNombre(nodoDocumentoList, "CiudadDest") != null) ed.CiudadDestino = Helper.BuscarNodoPorNombre(nodoDocumentoList, "CiudadDest").InnerText;
-                if (Helper.BuscarNodoPorNombre(nodoDocumentoList, "FchSalida") != null) ed.FechaSalida = Helper.BuscarNodoPorNombre(nodoDocumentoList, "FchSalida").InnerText;
+                if (Helper.BuscarNodoPorNombre(nodoDocumentoList, "FchSalida") != null) ed.FechaSalida = Helper.BuscarNodoPorNombre(nodoDocumentoList, "FchSalida").InnerText + (Helper.BuscarNodoPorNombre(nodoDocumentoList, "HraSalida") != null ? " " + Helper.BuscarNodoPorNombre(nodoDocumentoList, "HraSalida").InnerText : "");
                 if (Helper.BuscarNodoPorNombre(nodoDocumentoList, "FchLlegada") != null) ed.FechaLlegada = Helper.BuscarNodoPorNombre(nodoDocumentoList, "FchLlegada").InnerText;
                 if (Helper.BuscarNodoPorNombre(nodoDocumentoList, "CodModVenta") != null) ed.CodigoModalidadVenta = Helper.BuscarNodoPorNombre(nodoDocumentoList, "CodModVenta").InnerText;
                 if (Helper.BuscarNodoPorNombre(nodoDocumentoList, "CodClauVenta") != null) ed.ClausulaVentaExportacion = Helper.BuscarNodoPorNombre(nodoDocumentoList, "CodClauVenta").InnerText;
@@ -665,6 +666,7 @@ namespace dte
                     if (Helper.BuscarNodoPorNombre(nodoDocumentoList, "MntTotOtrMnda") != null) ed.MontoTotalOtraMoneda = Helper.BuscarNodoPorNombre(nodoDocumentoList, "MntTotOtrMnda").InnerText;
                 }
                 
+                if (Helper.BuscarNodoPorNombre(nodoDocumentoList, "TmstFirma") != null) ed.TimeStamp = Helper.BuscarNodoPorNombre(nodoDocumentoList, "TmstFirma").InnerText;
                 d._EncabezadoDocumento = ed;
 
                 //PARTE DETALLE

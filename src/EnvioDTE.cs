@@ -99,13 +99,13 @@ namespace dte
             // tipo String.
             if (envioDTE.DTEincluidos.GetType() == typeof(List<DTE>))
             {
-                // Each signed DTE is a full document of its own. Its XML declaration (only when
-                // followed by CRLF) and its repeated xsi namespace declaration are removed so it
+                // Each signed DTE is a full document of its own. Its XML declaration (whatever line
+                // end follows it) and its repeated xsi namespace declaration are removed so it
                 // can sit as a child of SetDTE.
                 foreach (DTE dte in (List<DTE>)envioDTE.DTEincluidos)
                     envioDTE_XML.Append(
                         dte.DTETimbradoFirmado.OuterXml
-                            .Replace(@"<?xml version=""1.0"" encoding=""ISO-8859-1""?>" + "\r\n", "")
+                            .Replace(@"<?xml version=""1.0"" encoding=""ISO-8859-1""?>", "")
                             .Replace(@"xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""", ""));
             }
             else if (envioDTE.DTEincluidos.GetType() == typeof(List<string>))
@@ -115,7 +115,7 @@ namespace dte
                 foreach (string dte in (List<string>)envioDTE.DTEincluidos)
                     envioDTE_XML.Append(
                         dte
-                            .Replace(@"<?xml version=""1.0"" encoding=""ISO-8859-1""?>" + "\r\n", "")
+                            .Replace(@"<?xml version=""1.0"" encoding=""ISO-8859-1""?>", "")
                             .Replace(@"xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""", ""));
             }
             envioDTE_XML.AppendLine(@"</SetDTE>");

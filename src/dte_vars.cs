@@ -190,13 +190,13 @@ namespace dte
                         throw new System.Exception("El tipo de valor no puede tener más de " + pPrecisionDigitosEnteros.ToString() + " carácteres");
 
 
-                    // The mapping runs in both directions. A symbol is stored as the enum member,
-                    // and an enum member is stored as its symbol. Any other input must be a boxed
-                    // Tipos.TipoValor, and every member other than Porcentaje is stored as "$".
+                    // The symbol is stored either way: "%" or "$" as given, and an enum member as its
+                    // symbol. Any other input must be a boxed Tipos.TipoValor, and every member other
+                    // than Porcentaje is stored as "$".
                     if (value.ToString() == "%")
-                        _TipoValor = Tipos.TipoValor.Porcentaje;
+                        _TipoValor = "%";
                     else if (value.ToString() == "$")
-                        _TipoValor = Tipos.TipoValor.Peso;
+                        _TipoValor = "$";
                     else if ((Tipos.TipoValor)value == Tipos.TipoValor.Porcentaje)
                         _TipoValor = "%";
                     else
