@@ -432,7 +432,7 @@ namespace dte
         public XmlDocument crearReciboXML(DetalleRecibo recb)
         {
             StringBuilder variableParaXML = new StringBuilder();
-            variableParaXML.AppendLine("<Recibo version=\"1.0\">");
+            variableParaXML.AppendLine("<Recibo xmlns=\"http://www.sii.cl/SiiDte\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" version=\"1.0\">");
             variableParaXML.AppendLine("<DocumentoRecibo ID=\"" + recb.IDRecibo?.ToString() + "\">");
             variableParaXML.AppendLine("<TipoDoc>" + recb.TipoDocumento?.ToString() + "</TipoDoc>");
             variableParaXML.AppendLine("<Folio>" + recb.Folio?.ToString() + "</Folio>");

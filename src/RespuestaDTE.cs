@@ -279,7 +279,7 @@ namespace dte
                         if (nodeRespEnvio["NroDTE"] != null) envio.NumeroDocumentos = nodeRespEnvio["NroDTE"].InnerText;
 
                         List<TablaDocumentosIncluidosEnvio> tablaDocsIncEnvs = new List<TablaDocumentosIncluidosEnvio>();
-                        foreach (XmlNode nodeTablDocInc in _xDoc.SelectNodes(".//sii:Resultado/sii:RecepcionEnvio/sii:RecepcionDTE", xDocNamespaceManager))
+                        foreach (XmlNode nodeTablDocInc in nodeRespEnvio.SelectNodes("sii:RecepcionDTE", xDocNamespaceManager))
                         {
                             TablaDocumentosIncluidosEnvio tablaDocInc = new TablaDocumentosIncluidosEnvio();
                             if (nodeTablDocInc["TipoDTE"] != null) tablaDocInc.TipoDocumento = nodeTablDocInc["TipoDTE"].InnerText;

@@ -1191,9 +1191,9 @@ namespace dte
                 env.Caratula = new EnvioRecibos_Caratula();
                 env.Caratula.RutResponde = Helper.BuscarNodoPorNombre(nodeList, "RutResponde").InnerText;
                 env.Caratula.RutRecibe = Helper.BuscarNodoPorNombre(nodeList, "RutRecibe").InnerText;
-                env.Caratula.NombreContacto = Helper.BuscarNodoPorNombre(nodeList, "NmbContacto").InnerText;
-                env.Caratula.FonoContacto = Helper.BuscarNodoPorNombre(nodeList, "FonoContacto").InnerText;
-                env.Caratula.MailContacto = Helper.BuscarNodoPorNombre(nodeList, "MailContacto").InnerText;
+                if (Helper.BuscarNodoPorNombre(nodeList, "NmbContacto") != null) env.Caratula.NombreContacto = Helper.BuscarNodoPorNombre(nodeList, "NmbContacto").InnerText;
+                if (Helper.BuscarNodoPorNombre(nodeList, "FonoContacto") != null) env.Caratula.FonoContacto = Helper.BuscarNodoPorNombre(nodeList, "FonoContacto").InnerText;
+                if (Helper.BuscarNodoPorNombre(nodeList, "MailContacto") != null) env.Caratula.MailContacto = Helper.BuscarNodoPorNombre(nodeList, "MailContacto").InnerText;
                 env.Caratula.FechaFirma = Helper.BuscarNodoPorNombre(nodeList, "TmstFirmaEnv").InnerText;
 
                 List<DetalleRecibo> det = new List<DetalleRecibo>();
