@@ -175,9 +175,9 @@ namespace dte
             get { if (_FolioAnulado == null) return DBNull.Value; else return _FolioAnulado; }
             set
             {
-                // Accepts at most one character. Only "1" (or any value whose text is "1", such as
-                // the int 1) marks the folio as annulled and is stored as "A". Every other single
-                // character is stored as DBNull.
+                // Accepts at most one character. "1" (or any value whose text is "1", such as the
+                // int 1) and the written "A" mark the folio as annulled and are stored as "A".
+                // Every other single character is stored as DBNull.
                 int MaxLength = 1;
                 if (value == null) _FolioAnulado = DBNull.Value;
                 else if (value.Equals("null") | value == DBNull.Value) _FolioAnulado = DBNull.Value;
@@ -187,7 +187,7 @@ namespace dte
                     // value.Equals("null") above compares objects, so only a string "null"
                     // matches. A non-string value reaches this point and is judged by its text.
                     if (value.ToString().Length > MaxLength) throw new Exception("El indicador de folio anulado no puede tener m\xE1s de " + MaxLength.ToString() + " car\xE1cteres");
-                    if (value.ToString().Equals("1")) _FolioAnulado = "A"; else _FolioAnulado = DBNull.Value;
+                    if (value.ToString().Equals("1") | value.ToString().Equals("A")) _FolioAnulado = "A"; else _FolioAnulado = DBNull.Value;
                 }
             }
         }
@@ -556,7 +556,7 @@ namespace dte
             // its digits, so IsDefined fails and the name is demanded. If TipoDocumento holds
             // DBNull its text is empty and int.TryParse fails, so no name is demanded. The type is
             // validated against Tipos.TipoDT but this check uses Tipos.TipoDTE.
-            get { if (_RazonSocial == null) { int enumerado; if (int.TryParse(_TipoDocumento.ToString(), out enumerado)) if (!Enum.IsDefined(typeof(Tipos.TipoDTE), ((Tipos.TipoDTE)enumerado).ToString())) throw new Exception("Debe ingresar el nombre o raz\xF3n social cuando los documentos no son electr\xF3nicos"); } return _RazonSocial; }
+            get { if (_RazonSocial == null) { int enumerado; if (int.TryParse(_TipoDocumento.ToString(), out enumerado)) if (!Enum.IsDefined(typeof(Tipos.TipoDTE), ((Tipos.TipoDTE)enumerado).ToString())) throw new Exception("Debe ingresar el nombre o raz\xF3n social cuando los documentos no son electr\xF3nicos"); } return _RazonSocial ?? DBNull.Value; }
             set
             {
                 // TipoDocumento must be set before this property, because the empty-value branch

@@ -615,6 +615,7 @@ namespace dte
         public LibroCompraVenta leerLibroCompraVentaXML(XmlDocument libro, bool soloXML)
         {
             XmlNamespaceManager namespaceManager = new XmlNamespaceManager(libro.NameTable);
+            namespaceManager.AddNamespace("sii", "http://www.sii.cl/SiiDte");
             LibroCompraVenta libroCompraVenta = new LibroCompraVenta();
 
             XmlNodeList nodosBase = libro.SelectNodes("/*", namespaceManager);
@@ -627,7 +628,7 @@ namespace dte
             // signature over EnvioLibro.
             if (Helper.BuscarNodoPorNombre(nodosBase, "TmstFirma") == null)
             {
-                XmlNode envioLibro = (XmlNode)libro.SelectSingleNode("//LibroCompraVenta//EnvioLibro", namespaceManager);
+                XmlNode envioLibro = (XmlNode)libro.SelectSingleNode("//sii:LibroCompraVenta//sii:EnvioLibro", namespaceManager);
                 XmlNode tmstFirmaNuevo = libro.CreateNode(XmlNodeType.Element, "TmstFirma", "");
                 tmstFirmaNuevo.InnerText = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
                 envioLibro.AppendChild(tmstFirmaNuevo);
@@ -658,7 +659,7 @@ namespace dte
 
                 // Totales Segmento
                 List<LCV_TotalesSegmento> seg_TotalesSegmento = new List<LCV_TotalesSegmento>();
-                foreach (XmlNode nodoTotSeg in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/ResumenSegmento/TotalesSegmento", namespaceManager))
+                foreach (XmlNode nodoTotSeg in libro.SelectNodes("/sii:LibroCompraVenta/sii:EnvioLibro/sii:ResumenSegmento/sii:TotalesSegmento", namespaceManager))
                 {
                     LCV_TotalesSegmento totalesSegmento = new LCV_TotalesSegmento();
                     totalesSegmento.TipoDocumento = nodoTotSeg["TpoDoc"].InnerText;
@@ -678,10 +679,8 @@ namespace dte
                         if (nodoTotSeg["TotMntActivoFijo"] != null) totalesSegmento.TotalMontoNetoActivoFijo = nodoTotSeg["TotMntActivoFijo"].InnerText;
                         if (nodoTotSeg["TotMntIVAActivoFijo"] != null) totalesSegmento.TotalMontoIVAActivoFijo = nodoTotSeg["TotMntIVAActivoFijo"].InnerText;
                         List<LCV_TablaIVAnoRecuperable> seg_ListaIVAnoRecuperable = new List<LCV_TablaIVAnoRecuperable>();
-                        // This path selects TotIVANoRec under every TotalesSegmento, not only the
-                        // current one. With several segments, each one receives the whole combined
-                        // list.
-                        foreach(XmlNode nodoivaNoRec in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/ResumenSegmento/TotalesSegmento/TotIVANoRec", namespaceManager))
+                        // Only the TotIVANoRec entries of the current TotalesSegmento are read.
+                        foreach(XmlNode nodoivaNoRec in nodoTotSeg.SelectNodes("sii:TotIVANoRec", namespaceManager))
                         {
                             LCV_TablaIVAnoRecuperable tabIVAnoRec = new LCV_TablaIVAnoRecuperable();
                             tabIVAnoRec.CodigoIVANoRecuperable = nodoivaNoRec["CodIVANoRec"].InnerText;
@@ -693,9 +692,9 @@ namespace dte
                         if (nodoTotSeg["TotOpIVAUsoComun"] != null) totalesSegmento.CantidadDocumentosIVAUsoComun = nodoTotSeg["TotOpIVAUsoComun"].InnerText;
                         if (nodoTotSeg["TotIVAUsoComun"] != null) totalesSegmento.TotalMontoIVAUsoComun = nodoTotSeg["TotIVAUsoComun"].InnerText;
                         List<LCV_TablaImpuestosRecargos> seg_ListaOtrosImpRecargos = new List<LCV_TablaImpuestosRecargos>();
-                        // The other-tax blocks are collected the same way across all segments.
+                        // The other-tax blocks are read the same way, from the current segment.
                         // CodImp and TotMntImp must be present in every block.
-                        foreach (XmlNode nodoOtrosImp in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/ResumenSegmento/TotalesSegmento/TotOtrosImp", namespaceManager)) seg_ListaOtrosImpRecargos.Add(new LCV_TablaImpuestosRecargos() { CodigoImpuestoRecargo = nodoOtrosImp["CodImp"].InnerText, TotalMontoImpuestoRecargo = nodoOtrosImp["TotMntImp"].InnerText });
+                        foreach (XmlNode nodoOtrosImp in nodoTotSeg.SelectNodes("sii:TotOtrosImp", namespaceManager)) seg_ListaOtrosImpRecargos.Add(new LCV_TablaImpuestosRecargos() { CodigoImpuestoRecargo = nodoOtrosImp["CodImp"].InnerText, TotalMontoImpuestoRecargo = nodoOtrosImp["TotMntImp"].InnerText });
                         totalesSegmento.TablaImpuestosORecargos = seg_ListaOtrosImpRecargos;
                         if (nodoTotSeg["TotImpSinCredito"] != null) totalesSegmento.TotalImpuestoSinCredito = nodoTotSeg["TotImpSinCredito"].InnerText;
                         totalesSegmento.TotalMontoTotal = nodoTotSeg["TotMntTotal"].InnerText;
@@ -717,7 +716,7 @@ namespace dte
                         if (nodoTotSeg["TotIVATerceros"] != null) totalesSegmento.TotalIVATerceros = nodoTotSeg["TotIVATerceros"].InnerText;
                         if (nodoTotSeg["TotLey18211"] != null) totalesSegmento.TotalLey18211 = nodoTotSeg["TotLey18211"].InnerText;
                         List<LCV_TablaImpuestosRecargos> seg_ListaOtrosImpRecargos = new List<LCV_TablaImpuestosRecargos>();
-                        foreach (XmlNode nodoOtrosImp in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/ResumenSegmento/TotalesSegmento/TotOtrosImp", namespaceManager)) seg_ListaOtrosImpRecargos.Add(new LCV_TablaImpuestosRecargos() { CodigoImpuestoRecargo = nodoOtrosImp["CodImp"].InnerText, TotalMontoImpuestoRecargo = nodoOtrosImp["TotMntImp"].InnerText });
+                        foreach (XmlNode nodoOtrosImp in nodoTotSeg.SelectNodes("sii:TotOtrosImp", namespaceManager)) seg_ListaOtrosImpRecargos.Add(new LCV_TablaImpuestosRecargos() { CodigoImpuestoRecargo = nodoOtrosImp["CodImp"].InnerText, TotalMontoImpuestoRecargo = nodoOtrosImp["TotMntImp"].InnerText });
                         totalesSegmento.TablaImpuestosORecargos = seg_ListaOtrosImpRecargos;
                         // The amount is read only when its count is present. This mirrors the
                         // builder, which writes the two together.
@@ -734,7 +733,7 @@ namespace dte
                         if (nodoTotSeg["TotCredEC"] != null) totalesSegmento.TotalCreditoEmpresasConstructoras = nodoTotSeg["TotCredEC"].InnerText;
                         if (nodoTotSeg["TotDepEnvase"] != null) totalesSegmento.TotalMontoDepositoEnvases = nodoTotSeg["TotDepEnvase"].InnerText;
                         List<LCV_TablaLiquidaciones> seg_ListaLiquidaciones = new List<LCV_TablaLiquidaciones>();
-                        foreach (XmlNode nodo in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/ResumenSegmento/TotalesSegmento/TotLiquidaciones", namespaceManager))
+                        foreach (XmlNode nodo in nodoTotSeg.SelectNodes("sii:TotLiquidaciones", namespaceManager))
                         {
                             LCV_TablaLiquidaciones tabLiquidaciones = new LCV_TablaLiquidaciones();
                             if (nodo["TotValComNeto"] != null) tabLiquidaciones.TotalValorNetoComisiones = nodo["TotValComNeto"].InnerText;
@@ -761,8 +760,8 @@ namespace dte
                 // Totales Periodo
                 List<LCV_TotalesPeriodo> seg_TotalesPeriodo = new List<LCV_TotalesPeriodo>();
                 // totPer holds the same node set that the loop below selects again.
-                XmlNodeList totPer = libro.SelectNodes("/LibroCompraVenta/EnvioLibro/ResumenPeriodo/TotalesPeriodo", namespaceManager);
-                foreach (XmlNode nodoTotPer in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/ResumenPeriodo/TotalesPeriodo", namespaceManager))
+                XmlNodeList totPer = libro.SelectNodes("/sii:LibroCompraVenta/sii:EnvioLibro/sii:ResumenPeriodo/sii:TotalesPeriodo", namespaceManager);
+                foreach (XmlNode nodoTotPer in libro.SelectNodes("/sii:LibroCompraVenta/sii:EnvioLibro/sii:ResumenPeriodo/sii:TotalesPeriodo", namespaceManager))
                 {
                     LCV_TotalesPeriodo totalesPeriodo = new LCV_TotalesPeriodo();
                     totalesPeriodo.TipoDocumento = nodoTotPer["TpoDoc"].InnerText;
@@ -780,9 +779,8 @@ namespace dte
                         if (nodoTotPer["TotMntActivoFijo"] != null) totalesPeriodo.TotalMontoNetoActivoFijo = nodoTotPer["TotMntActivoFijo"].InnerText;
                         if (nodoTotPer["TotMntIVAActivoFijo"] != null) totalesPeriodo.TotalMontoIVAActivoFijo = nodoTotPer["TotMntIVAActivoFijo"].InnerText;
                         List<LCV_TablaIVAnoRecuperable> seg_ListaIVAnoRecuperable = new List<LCV_TablaIVAnoRecuperable>();
-                        // As in the segment totals, the path spans every TotalesPeriodo, so each
-                        // period receives all of the non-recoverable VAT entries.
-                        foreach (XmlNode nodoivaNoRec in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/ResumenPeriodo/TotalesPeriodo/TotIVANoRec", namespaceManager))
+                        // As in the segment totals, each period gets only its own entries.
+                        foreach (XmlNode nodoivaNoRec in nodoTotPer.SelectNodes("sii:TotIVANoRec", namespaceManager))
                         {
                             LCV_TablaIVAnoRecuperable tabIVAnoRec = new LCV_TablaIVAnoRecuperable();
                             tabIVAnoRec.CodigoIVANoRecuperable = nodoivaNoRec["CodIVANoRec"].InnerText;
@@ -793,10 +791,12 @@ namespace dte
                         totalesPeriodo.TablaIVANoRecuperable = seg_ListaIVAnoRecuperable;
                         if (nodoTotPer["TotOpIVAUsoComun"] != null) totalesPeriodo.CantidadDocumentosIVAUsoComun = nodoTotPer["TotOpIVAUsoComun"].InnerText;
                         if (nodoTotPer["TotIVAUsoComun"] != null) totalesPeriodo.TotalMontoIVAUsoComun = nodoTotPer["TotIVAUsoComun"].InnerText;
+                        if (nodoTotPer["FctProp"] != null) totalesPeriodo.FactorProporcionalidadIVA = nodoTotPer["FctProp"].InnerText;
+                        if (nodoTotPer["TotCredIVAUsoComun"] != null) totalesPeriodo.TotalCreditoIVAUsoComun = nodoTotPer["TotCredIVAUsoComun"].InnerText;
                         List<LCV_TablaImpuestosRecargos> seg_ListaOtrosImpRecargos = new List<LCV_TablaImpuestosRecargos>();
                         // FctImpAdic and TotCredImp are written by the builder but not read back
                         // here. Only the code and the amount survive a round trip.
-                        foreach (XmlNode nodoOtrosImp in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/ResumenPeriodo/TotalesPeriodo/TotOtrosImp", namespaceManager)) seg_ListaOtrosImpRecargos.Add(new LCV_TablaImpuestosRecargos() { CodigoImpuestoRecargo = nodoOtrosImp["CodImp"].InnerText, TotalMontoImpuestoRecargo = nodoOtrosImp["TotMntImp"].InnerText });
+                        foreach (XmlNode nodoOtrosImp in nodoTotPer.SelectNodes("sii:TotOtrosImp", namespaceManager)) seg_ListaOtrosImpRecargos.Add(new LCV_TablaImpuestosRecargos() { CodigoImpuestoRecargo = nodoOtrosImp["CodImp"].InnerText, TotalMontoImpuestoRecargo = nodoOtrosImp["TotMntImp"].InnerText });
                         totalesPeriodo.TablaImpuestosORecargos = seg_ListaOtrosImpRecargos;
                         if (nodoTotPer["TotImpSinCredito"] != null) totalesPeriodo.TotalImpuestoSinCredito = nodoTotPer["TotImpSinCredito"].InnerText;
                         totalesPeriodo.TotalMontoTotal = nodoTotPer["TotMntTotal"].InnerText;
@@ -804,6 +804,7 @@ namespace dte
                         if (nodoTotPer["TotTabPuros"] != null) totalesPeriodo.TotalTabacoPuros = nodoTotPer["TotTabPuros"].InnerText;
                         if (nodoTotPer["TotTabCigarrillos"] != null) totalesPeriodo.TotalTabacoCigarrillos = nodoTotPer["TotTabCigarrillos"].InnerText;
                         if (nodoTotPer["TotTabElaborado"] != null) totalesPeriodo.TotalTabacosElaborados = nodoTotPer["TotTabElaborado"].InnerText;
+                        if (nodoTotPer["TotImpVehiculo"] != null) totalesPeriodo.TotalImpuestoVehiculos = nodoTotPer["TotImpVehiculo"].InnerText;
                     }
                     else if(libroCompraVentaCaratula.TipoOperacion.ToString() == Tipos.TipoOperacion.VENTA.ToString())
                     {
@@ -818,7 +819,7 @@ namespace dte
                         if (nodoTotPer["TotIVATerceros"] != null) totalesPeriodo.TotalIVATerceros = nodoTotPer["TotIVATerceros"].InnerText;
                         if (nodoTotPer["TotLey18211"] != null) totalesPeriodo.TotalLey18211 = nodoTotPer["TotLey18211"].InnerText;
                         List<LCV_TablaImpuestosRecargos> seg_ListaOtrosImpRecargos = new List<LCV_TablaImpuestosRecargos>();
-                        foreach (XmlNode nodoOtrosImp in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/ResumenPeriodo/TotalesPeriodo/TotOtrosImp", namespaceManager)) seg_ListaOtrosImpRecargos.Add(new LCV_TablaImpuestosRecargos() { CodigoImpuestoRecargo = nodoOtrosImp["CodImp"].InnerText, TotalMontoImpuestoRecargo = nodoOtrosImp["TotMntImp"].InnerText });
+                        foreach (XmlNode nodoOtrosImp in nodoTotPer.SelectNodes("sii:TotOtrosImp", namespaceManager)) seg_ListaOtrosImpRecargos.Add(new LCV_TablaImpuestosRecargos() { CodigoImpuestoRecargo = nodoOtrosImp["CodImp"].InnerText, TotalMontoImpuestoRecargo = nodoOtrosImp["TotMntImp"].InnerText });
                         totalesPeriodo.TablaImpuestosORecargos = seg_ListaOtrosImpRecargos;
                         if (nodoTotPer["TotOpIVARetTotal"] != null)
                         {
@@ -833,7 +834,7 @@ namespace dte
                         if (nodoTotPer["TotCredEC"] != null) totalesPeriodo.TotalCreditoEmpresasConstructoras = nodoTotPer["TotCredEC"].InnerText;
                         if (nodoTotPer["TotDepEnvase"] != null) totalesPeriodo.TotalMontoDepositoEnvases = nodoTotPer["TotDepEnvase"].InnerText;
                         List<LCV_TablaLiquidaciones> seg_ListaLiquidaciones = new List<LCV_TablaLiquidaciones>();
-                        foreach (XmlNode nodoLiquidac in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/ResumenPeriodo/TotalesPeriodo/TotLiquidaciones", namespaceManager))
+                        foreach (XmlNode nodoLiquidac in nodoTotPer.SelectNodes("sii:TotLiquidaciones", namespaceManager))
                         {
                             LCV_TablaLiquidaciones tabLiquidaciones = new LCV_TablaLiquidaciones();
                             if (nodoLiquidac["TotValComNeto"] != null) tabLiquidaciones.TotalValorNetoComisiones = nodoLiquidac["TotValComNeto"].InnerText;
@@ -861,7 +862,7 @@ namespace dte
                 List<LCV_Detalle> seg_Detalle = new List<LCV_Detalle>();
                 // Each Detalle becomes one LCV_Detalle. TpoDoc and NroDoc are required, and every
                 // other element is optional.
-                foreach (XmlNode nodoDet in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/Detalle", namespaceManager))
+                foreach (XmlNode nodoDet in libro.SelectNodes("/sii:LibroCompraVenta/sii:EnvioLibro/sii:Detalle", namespaceManager))
                 {
                     LCV_Detalle libroDet = new LCV_Detalle();
                     libroDet.TipoDocumento = nodoDet["TpoDoc"].InnerText;
@@ -884,16 +885,15 @@ namespace dte
                         if (nodoDet["MntActivoFijo"] != null) libroDet.MontoNetoActivoFijo = nodoDet["MntActivoFijo"].InnerText;
                         if (nodoDet["MntIVAActivoFijo"] != null) libroDet.MontoIVAActivoFijo = nodoDet["MntIVAActivoFijo"].InnerText;
                         List<LCV_TablaIVAnoRecuperable> det_ListaIVAnoRec = new List<LCV_TablaIVAnoRecuperable>();
-                        // The path covers IVANoRec under every Detalle, so each line receives the
-                        // combined list from the whole ledger. Every block needs both CodIVANoRec
-                        // and MntIVANoRec.
-                        foreach (XmlNode nodoIVA in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/Detalle/IVANoRec", namespaceManager)) det_ListaIVAnoRec.Add(new LCV_TablaIVAnoRecuperable() { CodigoIVANoRecuperable = nodoIVA["CodIVANoRec"].InnerText, TotalMontoIVANoRecuperable = nodoIVA["MntIVANoRec"].InnerText });
+                        // Each line gets only its own IVANoRec blocks. Every block needs both
+                        // CodIVANoRec and MntIVANoRec.
+                        foreach (XmlNode nodoIVA in nodoDet.SelectNodes("sii:IVANoRec", namespaceManager)) det_ListaIVAnoRec.Add(new LCV_TablaIVAnoRecuperable() { CodigoIVANoRecuperable = nodoIVA["CodIVANoRec"].InnerText, TotalMontoIVANoRecuperable = nodoIVA["MntIVANoRec"].InnerText });
                         libroDet.TablaIVANoRecuperable = det_ListaIVAnoRec;
                         if (nodoDet["IVAUsoComun"] != null) libroDet.MontoIVAUsoComun = nodoDet["IVAUsoComun"].InnerText;
                         List<LCV_TablaImpuestosRecargos> det_ListaOtrosImpsRecargos = new List<LCV_TablaImpuestosRecargos>();
                         // Every OtrosImp block must contain CodImp, TasaImp and MntImp, even
                         // though the builder treats each of them as optional.
-                        foreach (XmlNode nodoOtrosImp in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/Detalle/OtrosImp", namespaceManager)) det_ListaOtrosImpsRecargos.Add(new LCV_TablaImpuestosRecargos() { CodigoImpuestoRecargo = nodoOtrosImp["CodImp"].InnerText, TasaImpuesto = nodoOtrosImp["TasaImp"].InnerText, TotalMontoImpuestoRecargo = nodoOtrosImp["MntImp"].InnerText });
+                        foreach (XmlNode nodoOtrosImp in nodoDet.SelectNodes("sii:OtrosImp", namespaceManager)) det_ListaOtrosImpsRecargos.Add(new LCV_TablaImpuestosRecargos() { CodigoImpuestoRecargo = nodoOtrosImp["CodImp"].InnerText, TasaImpuesto = nodoOtrosImp["TasaImp"].InnerText, TotalMontoImpuestoRecargo = nodoOtrosImp["MntImp"].InnerText });
                         libroDet.TablaImpuestosRecargos = det_ListaOtrosImpsRecargos;
                         if (nodoDet["MntSinCred"] != null) libroDet.MontoSinDerechoCredito = nodoDet["MntSinCred"].InnerText;
                         if (nodoDet["MntTotal"] != null) libroDet.MontoTotal = nodoDet["MntTotal"].InnerText;
@@ -925,7 +925,7 @@ namespace dte
                         if (nodoDet["IVATerceros"] != null) libroDet.MontoIVATerceros = nodoDet["IVATerceros"].InnerText;
                         if (nodoDet["Ley18211"] != null) libroDet.MontoLey18211 = nodoDet["Ley18211"].InnerText;
                         List<LCV_TablaImpuestosRecargos> det_ListaOtrosImpsRecargos = new List<LCV_TablaImpuestosRecargos>();
-                        foreach (XmlNode nodoOtrosImp in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/Detalle/OtrosImp", namespaceManager)) det_ListaOtrosImpsRecargos.Add(new LCV_TablaImpuestosRecargos() { CodigoImpuestoRecargo = nodoOtrosImp["CodImp"].InnerText, TasaImpuesto = nodoOtrosImp["TasaImp"].InnerText, TotalMontoImpuestoRecargo = nodoOtrosImp["MntImp"].InnerText });
+                        foreach (XmlNode nodoOtrosImp in nodoDet.SelectNodes("sii:OtrosImp", namespaceManager)) det_ListaOtrosImpsRecargos.Add(new LCV_TablaImpuestosRecargos() { CodigoImpuestoRecargo = nodoOtrosImp["CodImp"].InnerText, TasaImpuesto = nodoOtrosImp["TasaImp"].InnerText, TotalMontoImpuestoRecargo = nodoOtrosImp["MntImp"].InnerText });
                         libroDet.TablaImpuestosRecargos = det_ListaOtrosImpsRecargos;
                         if (nodoDet["IVARetTotal"] != null) libroDet.MontoIVARetenidoTotal = nodoDet["IVARetTotal"].InnerText;
                         if (nodoDet["IVARetParcial"] != null) libroDet.MontoIVARetenidoParcial = nodoDet["IVARetParcial"].InnerText;
@@ -933,8 +933,8 @@ namespace dte
                         if (nodoDet["DepEnvase"] != null) libroDet.GarantiaEnvases = nodoDet["DepEnvase"].InnerText;
                         List<LCV_TablaLiquidaciones> det_ListaLiquidaciones = new List<LCV_TablaLiquidaciones>();
                         // Every Liquidaciones block must contain all four children. As with the
-                        // other tables, the path collects the blocks from every Detalle.
-                        foreach (XmlNode nodoLiquidac in libro.SelectNodes("/LibroCompraVenta/EnvioLibro/Detalle/Liquidaciones", namespaceManager)) det_ListaLiquidaciones.Add(new LCV_TablaLiquidaciones() { RutEmisor = nodoLiquidac["RutEmisor"].InnerText, TotalValorNetoComisiones = nodoLiquidac["ValComNeto"].InnerText, TotalValorExentoComisiones = nodoLiquidac["ValComExe"].InnerText, TotalValorIVAComisiones = nodoLiquidac["ValComIVA"].InnerText });
+                        // other tables, only the blocks of this Detalle are read.
+                        foreach (XmlNode nodoLiquidac in nodoDet.SelectNodes("sii:Liquidaciones", namespaceManager)) det_ListaLiquidaciones.Add(new LCV_TablaLiquidaciones() { RutEmisor = nodoLiquidac["RutEmisor"].InnerText, TotalValorNetoComisiones = nodoLiquidac["ValComNeto"].InnerText, TotalValorExentoComisiones = nodoLiquidac["ValComExe"].InnerText, TotalValorIVAComisiones = nodoLiquidac["ValComIVA"].InnerText });
                         libroDet.TablaLiquidaciones = det_ListaLiquidaciones;
                         if (nodoDet["MntTotal"] != null) libroDet.MontoTotal = nodoDet["MntTotal"].InnerText;
                         if (nodoDet["IVANoRetenido"] != null) libroDet.MontoIVANoRetenido = nodoDet["IVANoRetenido"].InnerText;
