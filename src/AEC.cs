@@ -115,17 +115,18 @@ namespace dte
         private XmlDocument getDTECedido(AEC_DTECedido aecdte, X509Certificate2 certificado)
         {
             StringBuilder strXML = new StringBuilder();
-            strXML.AppendLine("<DTECedido version=\"1.0\">"); //Esta etiqueta puede repetirse si se cedieron más de un DTE
+            strXML.AppendLine("<DTECedido xmlns=\"http://www.sii.cl/SiiDte\" version=\"1.0\">"); //Esta etiqueta puede repetirse si se cedieron más de un DTE
             strXML.AppendLine("<DocumentoDTECedido ID=\"" + aecdte.IDDTECedido.ToString() + "\">");
-            // DTE must be set; a null document fails here with a NullReferenceException.
-            strXML.AppendLine(aecdte.DTE.OuterXml);
+            // DTE must be set; a null document fails here with a NullReferenceException. Only its
+            // root element is inserted, without the XML declaration.
+            strXML.AppendLine(aecdte.DTE.DocumentElement.OuterXml);
             // A null PDF string still emits an empty ImagenDTE element.
             strXML.AppendLine("<ImagenDTE>" + aecdte.PDFDTEBase64 + "</ImagenDTE>"); //Si no se posee PDF se remueve la linea
-            // Recibos may be null, which means no receipts. Each receipt is inserted as its full
-            // XML, including any signature it already carries.
+            // Recibos may be null, which means no receipts. Each receipt is inserted as its root
+            // element, including any signature it already carries, without an XML declaration.
             if (aecdte.Recibos != null)
                 foreach (XmlDocument x in aecdte.Recibos)
-                    strXML.AppendLine(x.OuterXml);
+                    strXML.AppendLine(x.DocumentElement.OuterXml);
             strXML.AppendLine("<ImagenAR>" + aecdte.PDFReciboBase64 + "</ImagenAR>"); //Si no se posee PDF se remueve la linea
             strXML.AppendLine("<TmstFirma>" + aecdte.TimestampFirmaEnvio.ToString() + "</TmstFirma>");
             strXML.AppendLine("</DocumentoDTECedido>");
@@ -148,7 +149,7 @@ namespace dte
         private XmlDocument getCesion(AEC_Cesion cesion, X509Certificate2 certificado)
         {
             StringBuilder strXML = new StringBuilder();
-            strXML.AppendLine("<Cesion version=\"1.0\">");
+            strXML.AppendLine("<Cesion xmlns=\"http://www.sii.cl/SiiDte\" version=\"1.0\">");
             strXML.AppendLine("<DocumentoCesion ID=\"" + cesion.IDCesion.ToString() + "\">");
             // SeqCesion is written as given; nothing here checks it against earlier assignments.
             strXML.AppendLine("<SeqCesion>" + cesion.SecuenciaCesion.ToString() + "</SeqCesion>"); //Si es la primera vez es 1, luego se aumenta en 1 por cada cesion
@@ -184,6 +185,8 @@ namespace dte
             strXML.AppendLine("</Cesionario>");
             strXML.AppendLine("<MontoCesion>" + cesion.MontoCesion.ToString() + "</MontoCesion>");
             strXML.AppendLine("<UltimoVencimiento>" + cesion.UltimoVencimiento.ToString() + "</UltimoVencimiento>");
+            if (cesion.OtrasCondiciones.ToString() != string.Empty)
+                strXML.AppendLine("<OtrasCondiciones>" + cesion.OtrasCondiciones.ToString() + "</OtrasCondiciones>");
             strXML.AppendLine("<eMailDeudor>" + cesion.EmailDeudor.ToString() + "</eMailDeudor>");
             strXML.AppendLine("<TmstCesion>" + cesion.TimeStamp.ToString() + "</TmstCesion>");
             strXML.AppendLine("</DocumentoCesion>");

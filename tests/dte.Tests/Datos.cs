@@ -145,7 +145,10 @@ namespace dte.Tests
             return ns;
         }
 
-        /// <summary>Verifica en su lugar cada firma del documento, cargado de nuevo desde su texto; devuelve cuántas hay.</summary>
+        /// <summary>
+        /// Verifica en su lugar cada firma del documento, cargado de nuevo desde su texto; devuelve cuántas hay. El contexto
+        /// de cada firma es el elemento que la contiene, así SignedInfo se canoniza con los espacios de nombres de su lugar.
+        /// </summary>
         public static int VerificarFirmas(XmlDocument documento)
         {
             XmlDocument doc = Cargar(documento.OuterXml);
@@ -153,7 +156,7 @@ namespace dte.Tests
             Assert.NotEqual(0, firmas.Count);
             foreach (XmlElement firma in firmas)
             {
-                SignedXml signedXml = new SignedXml(doc);
+                SignedXml signedXml = new SignedXml((XmlElement)firma.ParentNode);
                 signedXml.LoadXml(firma);
                 Assert.True(signedXml.CheckSignature(), "No verifica la firma de " + firma.ParentNode.Name);
             }
