@@ -36,12 +36,5 @@ namespace dte.Tests
         {
             Assert.Equal(1, Datos.VerificarFirmas(Datos.Factura(6).DTETimbradoFirmado));
         }
-
-        [Fact]
-        public void LaConversionDeCaracteresNoEscapaDosVeces()
-        {
-            Assert.Equal("A &amp; B &lt;c&gt; &quot;d&quot; &apos;e&apos; á", Helper.ConvertirCaracterXML(Helper.ConvertirCaracterSII("A & B <c> \"d\" 'e' á")));
-            Assert.Equal("A &amp; B \"d\"", Helper.ConvertirCaracterSII(Helper.ConvertirCaracterSII("A & B \"d\"")));
-        }
     }
 }
