@@ -61,8 +61,8 @@ namespace dte
         /// <returns>XmlDocument</returns>
         public XmlDocument CrearAEC(AEC_Caratula car, AEC_DTECedido aecdte, AEC_Cesion cesion, X509Certificate2 certificado)
         {
-            // The XML is built by string concatenation with no escaping, so a value holding '<' or
-            // '&' makes LoadXml throw or changes the document structure.
+            // The XML is built by string concatenation; free-text values are escaped with
+            // Helper.ConvertirCaracterXML.
             StringBuilder strXML = new StringBuilder();
             strXML.AppendLine("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>");
             strXML.AppendLine("<AEC version=\"1.0\" xmlns=\"http://www.sii.cl/SiiDte\">");
@@ -74,11 +74,11 @@ namespace dte
             strXML.AppendLine("<RutCedente>" + car.RutCedente.ToString() + "</RutCedente>");
             strXML.AppendLine("<RutCesionario>" + car.RutCesionario.ToString() + "</RutCesionario>");
             if (car.NombreContacto.ToString() != string.Empty)
-                strXML.AppendLine("<NmbContacto>" + car.NombreContacto.ToString() + "</NmbContacto>");
+                strXML.AppendLine("<NmbContacto>" + Helper.ConvertirCaracterXML(car.NombreContacto.ToString()) + "</NmbContacto>");
             if (car.TelefonoContacto.ToString() != string.Empty)
                 strXML.AppendLine("<FonoContacto>" + car.TelefonoContacto.ToString() + "</FonoContacto>");
             if (car.EmailContacto.ToString() != string.Empty)
-                strXML.AppendLine("<MailContacto>" + car.EmailContacto.ToString() + "</MailContacto>");
+                strXML.AppendLine("<MailContacto>" + Helper.ConvertirCaracterXML(car.EmailContacto.ToString()) + "</MailContacto>");
             // Reading TimestampFirmaEnvio throws if it was never set, which stops the build before
             // any signing is done.
             strXML.AppendLine("<TmstFirmaEnvio>" + car.TimestampFirmaEnvio.ToString() + "</TmstFirmaEnvio>");
@@ -163,31 +163,31 @@ namespace dte
             strXML.AppendLine("</IdDTE>");
             strXML.AppendLine("<Cedente>");
             strXML.AppendLine("<RUT>" + cesion.RutCedente.ToString() + "</RUT>");
-            strXML.AppendLine("<RazonSocial>" + cesion.RazonSocialNombreCedente.ToString() + "</RazonSocial>");
-            strXML.AppendLine("<Direccion>" + cesion.DireccionCedente.ToString() + "</Direccion>");
-            strXML.AppendLine("<eMail>" + cesion.EmailCedente.ToString() + "</eMail>");
+            strXML.AppendLine("<RazonSocial>" + Helper.ConvertirCaracterXML(cesion.RazonSocialNombreCedente.ToString()) + "</RazonSocial>");
+            strXML.AppendLine("<Direccion>" + Helper.ConvertirCaracterXML(cesion.DireccionCedente.ToString()) + "</Direccion>");
+            strXML.AppendLine("<eMail>" + Helper.ConvertirCaracterXML(cesion.EmailCedente.ToString()) + "</eMail>");
             // PersonasAutorizadas is enumerated without a null check, so it must be at least an
             // empty collection.
             foreach (AEC_Cesion_TablaAutorizados x in cesion.PersonasAutorizadas)
             {
                 strXML.AppendLine("<RUTAutorizado>");
                 strXML.AppendLine("<RUT>" + x.RutAutorizado.ToString() + "</RUT>");
-                strXML.AppendLine("<Nombre>" + x.NombreAutorizado.ToString() + "</Nombre>");
+                strXML.AppendLine("<Nombre>" + Helper.ConvertirCaracterXML(x.NombreAutorizado.ToString()) + "</Nombre>");
                 strXML.AppendLine("</RUTAutorizado>");
             }
-            strXML.AppendLine("<DeclaracionJurada>" + cesion.DeclaracionJurada.ToString() + "</DeclaracionJurada>");
+            strXML.AppendLine("<DeclaracionJurada>" + Helper.ConvertirCaracterXML(cesion.DeclaracionJurada.ToString()) + "</DeclaracionJurada>");
             strXML.AppendLine("</Cedente>");
             strXML.AppendLine("<Cesionario>");
             strXML.AppendLine("<RUT>" + cesion.RutCesionario.ToString() + "</RUT>");
-            strXML.AppendLine("<RazonSocial>" + cesion.NombreCesionario.ToString() + "</RazonSocial>");
-            strXML.AppendLine("<Direccion>" + cesion.DireccionCesionario.ToString() + "</Direccion>");
-            strXML.AppendLine("<eMail>" + cesion.EmailCesionario.ToString() + "</eMail>");
+            strXML.AppendLine("<RazonSocial>" + Helper.ConvertirCaracterXML(cesion.NombreCesionario.ToString()) + "</RazonSocial>");
+            strXML.AppendLine("<Direccion>" + Helper.ConvertirCaracterXML(cesion.DireccionCesionario.ToString()) + "</Direccion>");
+            strXML.AppendLine("<eMail>" + Helper.ConvertirCaracterXML(cesion.EmailCesionario.ToString()) + "</eMail>");
             strXML.AppendLine("</Cesionario>");
             strXML.AppendLine("<MontoCesion>" + cesion.MontoCesion.ToString() + "</MontoCesion>");
             strXML.AppendLine("<UltimoVencimiento>" + cesion.UltimoVencimiento.ToString() + "</UltimoVencimiento>");
             if (cesion.OtrasCondiciones.ToString() != string.Empty)
-                strXML.AppendLine("<OtrasCondiciones>" + cesion.OtrasCondiciones.ToString() + "</OtrasCondiciones>");
-            strXML.AppendLine("<eMailDeudor>" + cesion.EmailDeudor.ToString() + "</eMailDeudor>");
+                strXML.AppendLine("<OtrasCondiciones>" + Helper.ConvertirCaracterXML(cesion.OtrasCondiciones.ToString()) + "</OtrasCondiciones>");
+            strXML.AppendLine("<eMailDeudor>" + Helper.ConvertirCaracterXML(cesion.EmailDeudor.ToString()) + "</eMailDeudor>");
             strXML.AppendLine("<TmstCesion>" + cesion.TimeStamp.ToString() + "</TmstCesion>");
             strXML.AppendLine("</DocumentoCesion>");
 

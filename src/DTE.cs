@@ -119,9 +119,8 @@ namespace dte
             // sharing an initial letter cannot both be read back.
             if (Convert.ToInt32(enc.TipoDTE) == 52) xmlDTE.AppendLine("<TpoImpresion>" + enc.TipoImpresion.ToString().Substring(0, 1) + "</TpoImpresion>");
             if (enc.IndicadorServicio.ToString() != string.Empty) xmlDTE.AppendLine("<IndServicio>" + enc.IndicadorServicio + "</IndServicio>");
-            // MntBruto is written only when the value converts to a number other than zero; an
-            // empty value is not skipped by an emptiness check here.
-            if (Convert.ToInt32(enc.IndicadorMontosBrutos) != 0) xmlDTE.AppendLine("<MntBruto>" + enc.IndicadorMontosBrutos + "</MntBruto>");
+            // MntBruto is written only when the value is not empty and is a number other than zero.
+            if (enc.IndicadorMontosBrutos.ToString() != string.Empty && Convert.ToInt32(enc.IndicadorMontosBrutos) != 0) xmlDTE.AppendLine("<MntBruto>" + enc.IndicadorMontosBrutos + "</MntBruto>");
             if (enc.TipoTransaccionVenta.ToString() != string.Empty) xmlDTE.AppendLine("<TpoTranVenta>" + enc.TipoTransaccionVenta + "</TpoTranVenta>");
             if (enc.FormaPago.ToString() != string.Empty) xmlDTE.AppendLine("<FmaPago>" + enc.FormaPago + "</FmaPago>");
             if (enc.TerminosPagoDias.ToString() != string.Empty) xmlDTE.AppendLine("<TermPagoDias>" + enc.TerminosPagoDias + "</TermPagoDias>");
@@ -449,9 +448,9 @@ namespace dte
             doc2.LoadXml(xmlDTE.ToString());
             _DTETimbrado = doc2;
 
-            // doc3 is the same object as doc2, not a copy, so signing it also changes what
-            // DTETimbrado returns; both properties end up holding the signed document.
-            XmlDocument doc3 = doc2;
+            // doc3 is a copy of doc2, so DTETimbrado keeps the stamped document without the
+            // signature.
+            XmlDocument doc3 = (XmlDocument)doc2.Clone();
             // The signature reference is enc.DTEid, the same value written into the Documento ID
             // attribute above, so the two must stay identical for the signature to point at the
             // right element.

@@ -173,10 +173,9 @@ namespace dte
                         Tipos.IndicadorExencion tempenum;
                         Boolean exento = false;
                         int valor = 0;
-                        // Enum.TryParse is tried first, and it also accepts numeric strings. A
-                        // digit string can therefore match here before the int.TryParse branch is
-                        // reached.
-                        if (Enum.TryParse(value.ToString(), out tempenum))
+                        // Enum.TryParse is tried first, and it also accepts numeric strings, so a
+                        // match counts only when it is a defined member of the enum.
+                        if (Enum.TryParse(value.ToString(), out tempenum) && Enum.IsDefined(typeof(Tipos.IndicadorExencion), tempenum))
                         {
                             valor = (int)tempenum;
                             exento = true;

@@ -144,7 +144,7 @@ namespace dte
                         // an integer, the enum description. A plain integer must be a defined enum
                         // value. For example "33" is accepted only if 33 is defined in
                         // Tipos.TipoDTE.
-                        if (Enum.TryParse<Tipos.TipoDTE>(value.ToString(), out tipoEnum))
+                        if (Enum.TryParse<Tipos.TipoDTE>(value.ToString(), out tipoEnum) && Enum.IsDefined(typeof(Tipos.TipoDTE), tipoEnum))
                         {
                             codigo = (int)tipoEnum;
                             existe = true;
@@ -304,7 +304,7 @@ namespace dte
                         bool existe = false;
                         int tipoDespacho = 0;
 
-                        if (Enum.TryParse<Tipos.TipoDespacho>(value.ToString(), out tipoEnum))
+                        if (Enum.TryParse<Tipos.TipoDespacho>(value.ToString(), out tipoEnum) && Enum.IsDefined(typeof(Tipos.TipoDespacho), tipoEnum))
                         {
                             tipoDespacho = (int)tipoEnum;
                             existe = true;
@@ -379,7 +379,7 @@ namespace dte
 
                         // Same resolution as TipoDTE: enum name, then description, or a defined
                         // integer. The result is stored as Int16.
-                        if (Enum.TryParse<Tipos.TipoGuia>(value.ToString(), out tipoEnum))
+                        if (Enum.TryParse<Tipos.TipoGuia>(value.ToString(), out tipoEnum) && Enum.IsDefined(typeof(Tipos.TipoGuia), tipoEnum))
                         {
                             tipoGuia = (int)tipoEnum;
                             existe = true;
@@ -442,7 +442,7 @@ namespace dte
 
                         // Same name, description or defined-integer resolution as TipoDTE, stored
                         // as Int16.
-                        if (Enum.TryParse<Tipos.IndicadorServicio>(value.ToString(), out tipoEnum))
+                        if (Enum.TryParse<Tipos.IndicadorServicio>(value.ToString(), out tipoEnum) && Enum.IsDefined(typeof(Tipos.IndicadorServicio), tipoEnum))
                         {
                             tipoNumero = (int)tipoEnum;
                             existe = true;
@@ -503,7 +503,7 @@ namespace dte
 
                         // Same name, description or defined-integer resolution as TipoDTE, stored
                         // as Int16.
-                        if (Enum.TryParse<Tipos.IndicadorMontosBrutos>(value.ToString(), out tipoEnum))
+                        if (Enum.TryParse<Tipos.IndicadorMontosBrutos>(value.ToString(), out tipoEnum) && Enum.IsDefined(typeof(Tipos.IndicadorMontosBrutos), tipoEnum))
                         {
                             tipoNumero = (int)tipoEnum;
                             existe = true;
@@ -563,7 +563,7 @@ namespace dte
 
                         // Same name, description or defined-integer resolution as TipoDTE, stored
                         // as Int16.
-                        if (Enum.TryParse<Tipos.TipoTransaccionVenta>(value.ToString(), out tipoEnum))
+                        if (Enum.TryParse<Tipos.TipoTransaccionVenta>(value.ToString(), out tipoEnum) && Enum.IsDefined(typeof(Tipos.TipoTransaccionVenta), tipoEnum))
                         {
                             tipoNumero = (int)tipoEnum;
                             existe = true;
@@ -622,7 +622,7 @@ namespace dte
                         
                         // Same name, description or defined-integer resolution as TipoDTE, stored
                         // as Int16.
-                        if (Enum.TryParse<Tipos.FormaPago>(value.ToString(), out tipoEnum))
+                        if (Enum.TryParse<Tipos.FormaPago>(value.ToString(), out tipoEnum) && Enum.IsDefined(typeof(Tipos.FormaPago), tipoEnum))
                         {
                             tipoNumero = (int)tipoEnum;
                             existe = true;
@@ -764,10 +764,10 @@ namespace dte
             set
             {
                 int cantidadDigitos = 10;
-                // ToString runs first, so null input throws before the null check. Dots and commas
+                // Null input is stored as empty. Dots and commas
                 // are removed before the length check. For example "12.345.678-5" becomes
                 // "12345678-5", which is 10 characters and at the limit.
-                value = value.ToString().Replace(".", "").Replace(",", "");
+                value = value?.ToString().Replace(".", "").Replace(",", "");
                 if (value == null) _RutEmisor = string.Empty;
                 else if (value.ToString().Equals("null")) _RutEmisor = string.Empty;
                 else
@@ -874,11 +874,10 @@ namespace dte
         {
             get
             {
-                // For guía types 8 and 9, with verificarValoresVacios on, this getter throws on
-                // every read, whether or not a value was stored. It reads TipoGuia, which in turn
-                // needs TipoDTE set.
-                if(verificarValoresVacios)
-                    if (Convert.ToInt32(TipoGuia) == 8 | Convert.ToInt32(TipoGuia) == 9)
+                // For guía types 8 and 9, with verificarValoresVacios on, this getter throws while
+                // no value is stored. It reads TipoGuia, which in turn needs TipoDTE set.
+                if(verificarValoresVacios && TipoGuia.ToString() != string.Empty)
+                    if ((Convert.ToInt32(TipoGuia) == 8 | Convert.ToInt32(TipoGuia) == 9) && Convert.ToString(_TipoEmisorTrasladoExcepcional) == string.Empty)
                         throw new Exception("Debe seleccionar un tipo de emisor de traslado excepcional para guias de exportación.");
 
                 if (_TipoEmisorTrasladoExcepcional == null)
@@ -895,7 +894,7 @@ namespace dte
                     // The empty string is stored before the check, so the field is "" even when
                     // the exception is thrown.
                     _TipoEmisorTrasladoExcepcional = string.Empty;
-                    if(verificarValoresVacios)
+                    if(verificarValoresVacios && TipoGuia.ToString() != string.Empty)
                         if (Convert.ToInt32(TipoGuia) == 8 | Convert.ToInt32(TipoGuia) == 9)
                             throw new Exception("El tipo de emisor de traslado excepcional no puede estar vacío.");
                 }
@@ -909,7 +908,7 @@ namespace dte
 
                         // Same name, description or defined-integer resolution as TipoDTE, stored
                         // as Int16.
-                        if (Enum.TryParse<Tipos.TipoEmisorTrasladoExcepcional>(value.ToString(), out tipoEnum))
+                        if (Enum.TryParse<Tipos.TipoEmisorTrasladoExcepcional>(value.ToString(), out tipoEnum) && Enum.IsDefined(typeof(Tipos.TipoEmisorTrasladoExcepcional), tipoEnum))
                         {
                             tipoNumero = (int)tipoEnum;
                             existe = true;
@@ -953,9 +952,9 @@ namespace dte
             {
                 // The getter reads TipoEmisorTrasladoExcepcional, so for guía types 8 and 9 it can
                 // throw that property's exception first. When the emitter type is 4, this getter
-                // throws on every read, even after a folio was assigned.
+                // throws while no folio is assigned.
                 if (TipoEmisorTrasladoExcepcional.ToString() != string.Empty)
-                    if (Convert.ToInt32(TipoEmisorTrasladoExcepcional) == 4)
+                    if (Convert.ToInt32(TipoEmisorTrasladoExcepcional) == 4 && Convert.ToString(_FolioAutorizacion) == string.Empty)
                         throw new Exception("Debe ingresar el folio de autorización del SII cuando el tipo de emisor de traslado excepcional es \"Contribuyente autorizado\"");
 
                 if (_FolioAutorizacion == null)
@@ -986,9 +985,10 @@ namespace dte
         {
             get
             {
-                // Same rule as FolioAutorizacion: an emitter type of 4 makes every read throw.
+                // Same rule as FolioAutorizacion: an emitter type of 4 makes a read throw while no
+                // date is assigned.
                 if (TipoEmisorTrasladoExcepcional.ToString() != string.Empty)
-                    if (Convert.ToInt32(TipoEmisorTrasladoExcepcional) == 4)
+                    if (Convert.ToInt32(TipoEmisorTrasladoExcepcional) == 4 && Convert.ToString(_FechaFolioAutorizacion) == string.Empty)
                         throw new Exception("Debe ingresar el folio de autorización del SII cuando el tipo de emisor de traslado excepcional es \"Contribuyente autorizado\"");
 
                 if (_FechaFolioAutorizacion == null)
@@ -1000,10 +1000,9 @@ namespace dte
                 try
                 {
                     DateTime fechaAutorizacion = DateTime.Parse(value.ToString());
-                    // The bounds are parsed from text in the current culture, and both ends are
-                    // exclusive. A date exactly on either bound fails. An accepted date is stored
-                    // as a "yyyy-MM-dd" string.
-                    if (fechaAutorizacion > DateTime.Parse("01-04-2003") & fechaAutorizacion < DateTime.Parse("31-12-2050"))
+                    // Both ends are exclusive. A date exactly on either bound fails. An accepted date
+                    // is stored as a "yyyy-MM-dd" string.
+                    if (fechaAutorizacion > new DateTime(2003, 4, 1) & fechaAutorizacion < new DateTime(2050, 12, 31))
                         _FechaFolioAutorizacion = fechaAutorizacion.ToString("yyyy-MM-dd");
                     else
                         throw new Exception("La fecha debe estar entre 01-04-2003 y 31-12-2050");
@@ -1175,7 +1174,7 @@ namespace dte
                 int cantidadCaracateres = 10;
                 // Dots and commas are removed before the 10-character check. An empty result is
                 // stored as "", because this RUT is optional.
-                value = value.ToString().Replace(".", "").Replace(",", "");
+                value = value?.ToString().Replace(".", "").Replace(",", "");
                 if (value == null) _RutMandante = string.Empty;
                 else if (value.ToString().Equals("null")) _RutMandante = string.Empty;
                 else
@@ -1204,7 +1203,7 @@ namespace dte
             {
                 int cantidadCaracateres = 10;
                 // Same normalisation as RutEmisor, but the receptor RUT may not be empty.
-                value = value.ToString().Replace(".", "").Replace(",", "");
+                value = value?.ToString().Replace(".", "").Replace(",", "");
                 if (value == null) _RutReceptor = string.Empty;
                 else if (value.ToString().Equals("null")) _RutReceptor = string.Empty;
                 else
@@ -1504,9 +1503,8 @@ namespace dte
             set
             {
                 int cantidadCaracateres = 10;
-                // Only dots are removed here, not commas. ToString runs first, so null input
-                // throws.
-                value = value.ToString().Replace(".", "");
+                // Only dots are removed here, not commas.
+                value = value?.ToString().Replace(".", "");
 
                 if (value == null) _RutChofer = string.Empty;
                 else if (value.Equals("null") | value==DBNull.Value) _RutChofer = string.Empty;
@@ -1788,8 +1786,8 @@ namespace dte
 
                 // This normalisation runs before the null and "null" checks below, so the split
                 // and digit counts apply to every input that reaches the else branch.
-                value = value.ToString().Replace(".", this.separador);
-                string[] split = value.ToString().Split(this.separador.ToCharArray());
+                value = value?.ToString().Replace(".", this.separador);
+                string[] split = Convert.ToString(value).Split(this.separador.ToCharArray());
                 if (split.GetLength(0) > 0)
                     enteros = split[0].Length;
                 if (split.GetLength(0) > 1)
@@ -2041,8 +2039,8 @@ namespace dte
                 // are counted, the value is parsed in the current culture and stored with "."
                 // again. With a limit of 10 integers and 2 decimals, "1234567890.12" is accepted
                 // and "12345678901" is rejected.
-                value = value.ToString().Replace(".", this.separador);
-                string[] split =  value.ToString().Split(this.separador.ToCharArray());
+                value = value?.ToString().Replace(".", this.separador);
+                string[] split = Convert.ToString(value).Split(this.separador.ToCharArray());
                 if (split.GetLength(0) > 0)
                     enteros = split[0].Length;
                 if (split.GetLength(0) > 1)
@@ -2134,8 +2132,8 @@ namespace dte
 
                 // Same decimal normalisation as the gross weight. The result is a string with "."
                 // as decimal mark, or an empty string when no value is given.
-                value = value.ToString().Replace(".", this.separador);
-                string[] split = value.ToString().Split(this.separador.ToCharArray());
+                value = value?.ToString().Replace(".", this.separador);
+                string[] split = Convert.ToString(value).Split(this.separador.ToCharArray());
                 if (split.GetLength(0) > 0)
                     enteros = split[0].Length;
                 if (split.GetLength(0) > 1)
@@ -2419,8 +2417,8 @@ namespace dte
                 // The rate allows up to 3 integer digits and 2 decimals, so "19" and "19.00" pass
                 // and "1000" is rejected. The stored form is the decimal's own ToString with the
                 // separator turned into ".", so "19.00" keeps its two decimals.
-                value = value.ToString().Replace(".", this.separador);
-                string[] split = value.ToString().Split(this.separador.ToCharArray());
+                value = value?.ToString().Replace(".", this.separador);
+                string[] split = Convert.ToString(value).Split(this.separador.ToCharArray());
                 if (split.GetLength(0) > 0)
                     enteros = split[0].Length;
                 if (split.GetLength(0) > 1)
@@ -2770,8 +2768,8 @@ namespace dte
                 // The exchange rate allows up to 6 integers and 4 decimals, for example
                 // "950.1234". Negative values are rejected inside the try, and that message is not
                 // replaced by the format message.
-                value = value.ToString().Replace(".", this.separador);
-                string[] split = value.ToString().Split(this.separador.ToCharArray());
+                value = value?.ToString().Replace(".", this.separador);
+                string[] split = Convert.ToString(value).Split(this.separador.ToCharArray());
                 if (split.GetLength(0) > 0)
                     enteros = split[0].Length;
                 if (split.GetLength(0) > 1)
@@ -2824,8 +2822,8 @@ namespace dte
                 // Amounts in another currency allow 14 integers and 4 decimals. Unlike the
                 // local-currency amounts they are decimals, not whole numbers, and no sign check
                 // is made here, so a negative value is stored as given.
-                value = value.ToString().Replace(".", this.separador);
-                string[] split = value.ToString().Split(this.separador.ToCharArray());
+                value = value?.ToString().Replace(".", this.separador);
+                string[] split = Convert.ToString(value).Split(this.separador.ToCharArray());
                 if (split.GetLength(0) > 0)
                     enteros = split[0].Length;
                 if (split.GetLength(0) > 1)
@@ -2874,8 +2872,8 @@ namespace dte
                 string mensajeFormatoIncorrecto = "El monto exento en otra moneda debe ser numérico.";
                 // Same normalisation and limits as the net amount in another currency: 14
                 // integers, 4 decimals, no sign check.
-                value = value.ToString().Replace(".", this.separador);
-                string[] split = value.ToString().Split(this.separador.ToCharArray());
+                value = value?.ToString().Replace(".", this.separador);
+                string[] split = Convert.ToString(value).Split(this.separador.ToCharArray());
                 if (split.GetLength(0) > 0)
                     enteros = split[0].Length;
                 if (split.GetLength(0) > 1)
@@ -2925,8 +2923,8 @@ namespace dte
                 string mensajeFormatoIncorrecto = "El monto base de faenamiento de carne en otra moneda debe ser numérico.";
 
                 // Same normalisation and limits as the other foreign-currency amounts.
-                value = value.ToString().Replace(".", this.separador);
-                string[] split = value.ToString().Split(this.separador.ToCharArray());
+                value = value?.ToString().Replace(".", this.separador);
+                string[] split = Convert.ToString(value).Split(this.separador.ToCharArray());
                 if (split.GetLength(0) > 0)
                     enteros = split[0].Length;
                 if (split.GetLength(0) > 1)
@@ -3011,8 +3009,8 @@ namespace dte
                 string mensajeFormatoIncorrecto = "El IVA en otra moneda debe ser numérico.";
                 // Same decimal normalisation as the other foreign-currency amounts. The result is
                 // a string with "." as decimal mark.
-                value = value.ToString().Replace(".", this.separador);
-                string[] split = value.ToString().Split(this.separador.ToCharArray());
+                value = value?.ToString().Replace(".", this.separador);
+                string[] split = Convert.ToString(value).Split(this.separador.ToCharArray());
                 if (split.GetLength(0) > 0)
                     enteros = split[0].Length;
                 if (split.GetLength(0) > 1)
@@ -3074,8 +3072,8 @@ namespace dte
                     + " decimales";
                 string mensajeFormatoIncorrecto = "El IVA no retenido en otra moneda debe ser numérico.";
                 // Same decimal normalisation as the other foreign-currency amounts.
-                value = value.ToString().Replace(".", this.separador);
-                string[] split = value.ToString().Split(this.separador.ToCharArray());
+                value = value?.ToString().Replace(".", this.separador);
+                string[] split = Convert.ToString(value).Split(this.separador.ToCharArray());
                 if (split.GetLength(0) > 0)
                     enteros = split[0].Length;
                 if (split.GetLength(0) > 1)
@@ -3124,8 +3122,8 @@ namespace dte
                 string mensajeFormatoIncorrecto = "El monto total en otra moneda debe ser numérico.";
                 // Same decimal normalisation as the other foreign-currency amounts. An empty input
                 // leaves an empty string, so the getter never throws for this total.
-                value = value.ToString().Replace(".", this.separador);
-                string[] split = value.ToString().Split(this.separador.ToCharArray());
+                value = value?.ToString().Replace(".", this.separador);
+                string[] split = Convert.ToString(value).Split(this.separador.ToCharArray());
                 if (split.GetLength(0) > 0)
                     enteros = split[0].Length;
                 if (split.GetLength(0) > 1)

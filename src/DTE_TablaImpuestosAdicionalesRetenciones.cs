@@ -23,7 +23,7 @@ namespace dte{
 						int valorInt = 0;
 						// Matching tries the enum name first, then a plain integer that must be a
 						// defined enum value, and finally the enum description.
-						if(Enum.TryParse(value.ToString(), out valor))
+						if(Enum.TryParse(value.ToString(), out valor) && Enum.IsDefined(typeof(Tipos.TipoImpuestoRetencionAdicional), valor))
 						{
 							valorInt = (int)valor;
 							flag = true;

@@ -77,7 +77,7 @@ namespace dte
                         Tipos.TipoDTE intTipoDTE;
                         bool isConv = false;
                         int intConv = 0;
-                        if (Enum.TryParse(value.ToString(), out intTipoDTE))
+                        if (Enum.TryParse(value.ToString(), out intTipoDTE) && Enum.IsDefined(typeof(Tipos.TipoDTE), intTipoDTE))
                         {
                             intConv = (int)intTipoDTE;
                             isConv = true;
@@ -425,8 +425,8 @@ namespace dte
 
         /// <summary>
         /// Builds the receipt from recb's values, signs it with recb's certificate, and stores the
-        /// signed result on this instance, not on recb. Values are concatenated as raw text, so
-        /// they must already be valid XML content. Unset fields are DBNull, which prints as an
+        /// signed result on this instance, not on recb. Recinto is escaped; the other values are
+        /// concatenated as raw text, so they must already be valid XML content. Unset fields are DBNull, which prints as an
         /// empty element.
         /// </summary>
         public XmlDocument crearReciboXML(DetalleRecibo recb)
@@ -440,7 +440,7 @@ namespace dte
             variableParaXML.AppendLine("<RUTEmisor>" + recb.RutEmisor?.ToString() + "</RUTEmisor>");
             variableParaXML.AppendLine("<RUTRecep>" + recb.RutReceptor?.ToString() + "</RUTRecep>");
             variableParaXML.AppendLine("<MntTotal>" + recb.MontoTotal?.ToString() + "</MntTotal>");
-            variableParaXML.AppendLine("<Recinto>" + recb.Recinto?.ToString() + "</Recinto>");
+            variableParaXML.AppendLine("<Recinto>" + Helper.ConvertirCaracterXML(recb.Recinto.ToString()) + "</Recinto>");
             variableParaXML.AppendLine("<RutFirma>" + recb.RutFirma?.ToString() + "</RutFirma>");
             variableParaXML.AppendLine("<Declaracion>" + recb._Declaracion?.ToString() + "</Declaracion>");
             variableParaXML.AppendLine("<TmstFirmaRecibo>" + recb.FechaFirmaRecibo?.ToString() + "</TmstFirmaRecibo>");

@@ -35,8 +35,8 @@ namespace dte
                             int intvalue = 0;
 
                             // Enum.TryParse is case-sensitive here and accepts a member name or a
-                            // numeric string. Text it accepts skips the later branches.
-                            if (Enum.TryParse(value.ToString(), out enumerado))
+                            // numeric string, which counts only when a member has that value.
+                            if (Enum.TryParse(value.ToString(), out enumerado) && Enum.IsDefined(typeof(Tipos.TipoDT), enumerado))
                             {
                                 intvalue = (int)enumerado;
                                 isValid = true;
@@ -100,7 +100,7 @@ namespace dte
                             bool isValid = false;
                             int intvalue = 0;
 
-                            if (Enum.TryParse(value.ToString(), out enumerado))
+                            if (Enum.TryParse(value.ToString(), out enumerado) && Enum.IsDefined(typeof(Tipos.IndicadorSINO), enumerado))
                             {
                                 intvalue = (int)enumerado;
                                 isValid = true;
@@ -212,7 +212,7 @@ namespace dte
                         bool isValid = false;
                         int intvalue = 0;
 
-                        if (Enum.TryParse(value.ToString(), out enumerado))
+                        if (Enum.TryParse(value.ToString(), out enumerado) && Enum.IsDefined(typeof(Tipos.Operacion), enumerado))
                         {
                             intvalue = (int)enumerado;
                             isValid = true;
@@ -264,7 +264,7 @@ namespace dte
                         bool isValid = false;
                         int intvalue = 0;
 
-                        if (Enum.TryParse(value.ToString(), out enumerado))
+                        if (Enum.TryParse(value.ToString(), out enumerado) && Enum.IsDefined(typeof(Tipos.TipoImpuesto), enumerado))
                         {
                             intvalue = (int)enumerado;
                             isValid = true;
@@ -392,7 +392,7 @@ namespace dte
                         bool isValid = false;
                         int intvalue = 0;
 
-                        if (Enum.TryParse(value.ToString(), out enumerado))
+                        if (Enum.TryParse(value.ToString(), out enumerado) && Enum.IsDefined(typeof(Tipos.IndicadorServicio), enumerado))
                         {
                             intvalue = (int)enumerado;
                             isValid = true;
@@ -466,7 +466,7 @@ namespace dte
                         bool isValid = false;
                         int intvalue = 0;
 
-                        if (Enum.TryParse(value.ToString(), out enumerado))
+                        if (Enum.TryParse(value.ToString(), out enumerado) && Enum.IsDefined(typeof(Tipos.IndicadorSINO), enumerado))
                         {
                             intvalue = (int)enumerado;
                             isValid = true;
@@ -554,19 +554,19 @@ namespace dte
             // setter. When TipoDocumento's value parses as an int, that int is cast to
             // Tipos.TipoDTE and its name is looked up. An int with no TipoDTE member turns into
             // its digits, so IsDefined fails and the name is demanded. If TipoDocumento holds
-            // DBNull its text is empty and int.TryParse fails, so no name is demanded. The type is
+            // DBNull or is unset its text is empty and int.TryParse fails, so no name is demanded. The type is
             // validated against Tipos.TipoDT but this check uses Tipos.TipoDTE.
-            get { if (_RazonSocial == null) { int enumerado; if (int.TryParse(_TipoDocumento.ToString(), out enumerado)) if (!Enum.IsDefined(typeof(Tipos.TipoDTE), ((Tipos.TipoDTE)enumerado).ToString())) throw new Exception("Debe ingresar el nombre o raz\xF3n social cuando los documentos no son electr\xF3nicos"); } return _RazonSocial ?? DBNull.Value; }
+            get { if (_RazonSocial == null) { int enumerado; if (int.TryParse(Convert.ToString(_TipoDocumento), out enumerado)) if (!Enum.IsDefined(typeof(Tipos.TipoDTE), ((Tipos.TipoDTE)enumerado).ToString())) throw new Exception("Debe ingresar el nombre o raz\xF3n social cuando los documentos no son electr\xF3nicos"); } return _RazonSocial ?? DBNull.Value; }
             set
             {
-                // TipoDocumento must be set before this property, because the empty-value branch
+                // TipoDocumento should be set before this property, because the empty-value branch
                 // reads _TipoDocumento. An empty value never overwrites the field: it either
                 // throws or leaves the previous content in place. Input longer than 50 characters
                 // is cut to its first 50 rather than rejected, and that cut text is not trimmed.
                 int MaxLength = 50;
                 if (value == null) _RazonSocial = DBNull.Value;
                 else if (value.Equals("null") | value == DBNull.Value) _RazonSocial = DBNull.Value;
-                else if (value.Equals("")) { int enume; if (int.TryParse(_TipoDocumento.ToString(), out enume)) if (!Enum.IsDefined(typeof(Tipos.TipoDTE), ((Tipos.TipoDTE)enume).ToString())) throw new Exception("Debe ingresar el nombre o raz\xF3n social cuando los documentos no son electr\xF3nicos"); }
+                else if (value.Equals("")) { int enume; if (int.TryParse(Convert.ToString(_TipoDocumento), out enume)) if (!Enum.IsDefined(typeof(Tipos.TipoDTE), ((Tipos.TipoDTE)enume).ToString())) throw new Exception("Debe ingresar el nombre o raz\xF3n social cuando los documentos no son electr\xF3nicos"); }
                 else if (value.ToString().Length > MaxLength) _RazonSocial = value.ToString().Substring(0, MaxLength);
                 else _RazonSocial = value.ToString().Trim();
             }
@@ -722,7 +722,7 @@ namespace dte
                         bool isValid = false;
                         int intvalue = 0;
 
-                        if (Enum.TryParse(value.ToString(), out enumerado))
+                        if (Enum.TryParse(value.ToString(), out enumerado) && Enum.IsDefined(typeof(Tipos.TipoDT), enumerado))
                         {
                             intvalue = (int)enumerado;
                             isValid = true;

@@ -27,7 +27,7 @@ namespace dte {
                         // description through Tipos.GetValueFromDescription, and otherwise as a
                         // number that must be a defined member. "5" parses as an int, so it is
                         // checked with IsDefined, not by description.
-                        if (System.Enum.TryParse(value.ToString(), out testCodigoIVANoRecuperable)) { CodigoIVANoRecuperable = (int)testCodigoIVANoRecuperable; Respuesta = true; }
+                        if (System.Enum.TryParse(value.ToString(), out testCodigoIVANoRecuperable) && System.Enum.IsDefined(typeof(Tipos.CodigoIVANoRecuperable), testCodigoIVANoRecuperable)) { CodigoIVANoRecuperable = (int)testCodigoIVANoRecuperable; Respuesta = true; }
                         else if (!int.TryParse(value.ToString(), out CodigoIVANoRecuperable))
                         {
                             // A failed description lookup is swallowed so that Respuesta stays

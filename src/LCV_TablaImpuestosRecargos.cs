@@ -30,7 +30,7 @@ namespace dte {
                         int CodigoImpuestoRecargo = 0; 
                          // Same three-step parsing as the VAT code: enum name, then description,
                          // then a number that must be a defined TipoImpuestoRetencionAdicional.
-                         if (System.Enum.TryParse(value.ToString(), out testCodigoImpuestoRecargo)) { CodigoImpuestoRecargo = (int)testCodigoImpuestoRecargo; Respuesta = true; }
+                         if (System.Enum.TryParse(value.ToString(), out testCodigoImpuestoRecargo) && System.Enum.IsDefined(typeof(Tipos.TipoImpuestoRetencionAdicional), testCodigoImpuestoRecargo)) { CodigoImpuestoRecargo = (int)testCodigoImpuestoRecargo; Respuesta = true; }
                         else if (!int.TryParse(value.ToString(), out CodigoImpuestoRecargo))
                         {
                     // Exceptions from the description lookup are discarded on purpose so that the

@@ -94,7 +94,7 @@ namespace dte
                         // The stored value is always the int code. Enum.TryParse also accepts
                         // numeric strings, even undefined ones, because it is tried first. For
                         // example, "999" is stored as 999 without the IsDefined check.
-                        if (Enum.TryParse(value.ToString(), out result))
+                        if (Enum.TryParse(value.ToString(), out result) && Enum.IsDefined(typeof(Tipos.TipoDT), result))
                         {
                             earnings = (int)result;
                             quit = true;
@@ -169,7 +169,7 @@ namespace dte
                         // The same three-way resolution as TipoDocumento, against
                         // Tipos.TipoImpuesto. A numeric string is again taken by Enum.TryParse
                         // before the IsDefined check can run.
-                        if (Enum.TryParse(value.ToString(), out result))
+                        if (Enum.TryParse(value.ToString(), out result) && Enum.IsDefined(typeof(Tipos.TipoImpuesto), result))
                         {
                             earnings = (int)result;
                             quit = true;
@@ -1026,10 +1026,9 @@ namespace dte
                 if (_TotalMontoIVAUsoComun == null)
                 {
                     // This reads _TipoImpuesto directly and not through the property, so its
-                    // default of 1 is not applied here. If TipoImpuesto was never set, this line
-                    // throws NullReferenceException. If TipoImpuesto was set to null or "null",
-                    // the DBNull text never equals the enum name, so the check passes.
-                    if (_TipoImpuesto.ToString() == Tipos.TipoImpuesto.LEY18211.ToString())
+                    // default of 1 is not applied here. An unset, null or "null" tax type never
+                    // equals the LEY18211 code, so the check passes.
+                    if (Convert.ToString(_TipoImpuesto) == ((int)Tipos.TipoImpuesto.LEY18211).ToString())
                         throw new System.Exception("El monto total del IVA de uso común no puede estar vacío.");
 
                     _TotalMontoIVAUsoComun = DBNull.Value;
@@ -1047,10 +1046,9 @@ namespace dte
                     _TotalMontoIVAUsoComun = DBNull.Value;
                 else if (value.ToString().Equals(""))
                 {
-                    // The enum name is compared with the stored value's text, but the TipoImpuesto
-                    // setter stores the numeric code (an int). This comparison therefore only
-                    // matches if something else wrote the name into the field.
-                    if (_TipoImpuesto.ToString() == Tipos.TipoImpuesto.LEY18211.ToString())
+                    // The TipoImpuesto setter stores the numeric code (an int), so the code's text
+                    // is compared.
+                    if (Convert.ToString(_TipoImpuesto) == ((int)Tipos.TipoImpuesto.LEY18211).ToString())
                         throw new System.Exception("El monto total del IVA de uso común no puede estar vacío.");
 
                     _TotalMontoIVAUsoComun = DBNull.Value;
@@ -1085,15 +1083,13 @@ namespace dte
             {
                 if (_TotalMontoIVARetenidoParcial == null)
                 {
-                    // The check reads the raw field, so a count explicitly set to null also holds
-                    // DBNull.Value (not null) and still triggers this error. Only a count that was
-                    // never assigned allows the amount to be missing.
-                    if (_CantidadDocumentosIVARetenidoParcial != null)
+                    // The check reads the raw field. A count never assigned, or set to null (which
+                    // holds DBNull.Value), allows the amount to be missing.
+                    if (Convert.ToString(_CantidadDocumentosIVARetenidoParcial) != string.Empty)
                         throw new System.Exception("Debe indicar el monto del IVA retenido parcial cuando la cantidad de documentos con IVA retenido parcial no es nula");
 
-                    // Once the getter has run, DBNull.Value is cached in the field and the null
-                    // test above never fires again.
-                    _TotalMontoIVARetenidoParcial = DBNull.Value;
+                    // Not cached, so a count assigned later is still checked on the next read.
+                    return DBNull.Value;
                 }
 
                 return _TotalMontoIVARetenidoParcial;

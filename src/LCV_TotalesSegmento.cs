@@ -52,9 +52,8 @@ namespace dte
                         bool esValido = false;
                         int myTipoV = 0;
                         // First accepts an enum member name. Enum.TryParse also accepts numeric
-                        // text, so a number such as "33" succeeds here even when no member has
-                        // that value, and the IsDefined check below is then bypassed.
-                        if (Enum.TryParse<Tipos.TipoDT>(value.ToString(), out myTipo))
+                        // text, so it counts here only when a member has that value.
+                        if (Enum.TryParse<Tipos.TipoDT>(value.ToString(), out myTipo) && Enum.IsDefined(typeof(Tipos.TipoDT), myTipo))
                         {
                             myTipoV = (int)myTipo;
                             esValido = true;
@@ -974,9 +973,8 @@ namespace dte
             {
                 if (this._TotalMontoIVAUsoComun == null)
                 {
-                    // Compares text forms. TipoImpuesto holds an int, so this matches only when
-                    // the enum member's ToString text equals that number's digits.
-                    if (this.TipoImpuesto.ToString() == Tipos.TipoImpuesto.LEY18211.ToString())
+                    // Compares text forms: TipoImpuesto holds the int code of the tax type.
+                    if (this.TipoImpuesto.ToString() == ((int)Tipos.TipoImpuesto.LEY18211).ToString())
                         throw new Exception("El monto total del IVA de uso común no puede estar vacío.");
 
                     // Caches DBNull.Value, so after the first allowed read the field is never null
@@ -995,7 +993,7 @@ namespace dte
                 {
                     // Same rule as the getter: a blank is refused only under the LEY18211 tax
                     // type. Null and "null" skip this check and always store DBNull.Value.
-                    if (this.TipoImpuesto.ToString() == Tipos.TipoImpuesto.LEY18211.ToString())
+                    if (this.TipoImpuesto.ToString() == ((int)Tipos.TipoImpuesto.LEY18211).ToString())
                         throw new Exception("El monto total del IVA de uso común no puede estar vacío.");
 
                     this._TotalMontoIVAUsoComun = DBNull.Value;
@@ -1032,15 +1030,13 @@ namespace dte
             {
                 if (this._TotalMontoIVARetenidoParcial == null)
                 {
-                    // Checks the raw backing field, not the property. Any prior assignment to the
-                    // count, even null (stored as DBNull.Value), makes it non-null and makes this
-                    // read throw.
-                    if (this._CantidadDocumentosIVARetenidoParcial != null)
+                    // Checks the raw backing field, not the property. A count that was never set,
+                    // or was set to null (stored as DBNull.Value), lets the amount be missing.
+                    if (Convert.ToString(this._CantidadDocumentosIVARetenidoParcial) != string.Empty)
                         throw new Exception("Debe indicar el monto del IVA retenido parcial cuando la cantidad de documentos con IVA retenido parcial no es nula");
 
-                    // Cached on the first allowed read. A later assignment to the count does not
-                    // make this read throw, because the field is no longer null.
-                    this._TotalMontoIVARetenidoParcial = DBNull.Value;
+                    // Not cached, so a count assigned later is still checked on the next read.
+                    return DBNull.Value;
                 }
                 return this._TotalMontoIVARetenidoParcial;
             }

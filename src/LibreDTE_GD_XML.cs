@@ -503,9 +503,9 @@ namespace dte
                             // stores a string. Readers of this field must accept both types.
                             value = valor;
                         }
+                        else
+                            throw new Exception("El valor de anulacion/modificación proporcionado no corresponde a ninguna de las opciones disponibles");
                     }
-                    // Text that is neither a description, a member nor an integer reaches this
-                    // point unchanged.
                     _AnulacionModificacion = value;
                 }
             }
@@ -970,8 +970,8 @@ namespace dte
             }
         }
 		/// <summary>
-		/// Unlike the other setters, this one has no null or empty handling. Enum.IsDefined throws
-		/// on null and on a value whose type does not match the enum.
+		/// Null, DBNull, "null" and empty text leave the optional reference type empty. Digit text
+		/// is taken as the code.
 		/// </summary>
 		public object TipoDocumentoRefencia
         {
@@ -983,12 +983,15 @@ namespace dte
             }
             set
             {
-                // Accepted values are stored as given, so a member name stays a string and a
-                // numeric value keeps its type.
-                if (!Enum.IsDefined(typeof(Tipos.TipoDTE), value))
+                // Accepted values are stored as their numeric code, whether given as a member, its
+                // name or its number.
+                int codigo;
+                if (value == null || value == DBNull.Value || value.ToString().Equals("null") || value.ToString().Equals(""))
+                    _TipoDocumentoRefencia = DBNull.Value;
+                else if (!Enum.IsDefined(typeof(Tipos.TipoDTE), int.TryParse(value.ToString(), out codigo) ? codigo : value))
                     throw new Exception("El tipo de documento de referencia proporcionado no corresponde a ninguna de las opciones disponibles");
                 else
-                    _TipoDocumentoRefencia = value;
+                    _TipoDocumentoRefencia = (int)Enum.Parse(typeof(Tipos.TipoDTE), value.ToString());
             }
         }
         public object FolioDocumentoReferencia

@@ -158,7 +158,7 @@ namespace dte
         /// <summary>
         /// Segment totals. Purchases add TpoImp and the purchase-only fields. Sales use their own
         /// field set. An optional element is written only when its value's text is non-empty. If
-        /// the list is null or empty, nothing is built, and the load at the end receives no XML.
+        /// the list is null or empty, nothing is built and an empty document is returned.
         /// </summary>
         private XmlDocument getTotalesSegmento(List<LCV_TotalesSegmento> totSeg, Tipos.TipoOperacion tipoLibro)
         {
@@ -299,7 +299,7 @@ namespace dte
             }
             XmlDocument documentoTotalesSegmento = new XmlDocument();
             documentoTotalesSegmento.PreserveWhitespace = true;
-            documentoTotalesSegmento.LoadXml(sbTotalesSegmento.ToString());
+            if (sbTotalesSegmento.Length > 0) documentoTotalesSegmento.LoadXml(sbTotalesSegmento.ToString());
             return documentoTotalesSegmento;
         }
         /// <summary>
@@ -456,7 +456,7 @@ namespace dte
             }
             XmlDocument documentoTotalesPeriodo = new XmlDocument();
             documentoTotalesPeriodo.PreserveWhitespace = true;
-            documentoTotalesPeriodo.LoadXml(sbTotalesPeriodo.ToString());
+            if (sbTotalesPeriodo.Length > 0) documentoTotalesPeriodo.LoadXml(sbTotalesPeriodo.ToString());
             return documentoTotalesPeriodo;
         }
         /// <summary>
@@ -629,7 +629,7 @@ namespace dte
             if (Helper.BuscarNodoPorNombre(nodosBase, "TmstFirma") == null)
             {
                 XmlNode envioLibro = (XmlNode)libro.SelectSingleNode("//sii:LibroCompraVenta//sii:EnvioLibro", namespaceManager);
-                XmlNode tmstFirmaNuevo = libro.CreateNode(XmlNodeType.Element, "TmstFirma", "");
+                XmlNode tmstFirmaNuevo = libro.CreateNode(XmlNodeType.Element, "TmstFirma", envioLibro.NamespaceURI);
                 tmstFirmaNuevo.InnerText = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
                 envioLibro.AppendChild(tmstFirmaNuevo);
                 // The newline keeps the closing tag on its own line, matching the layout the

@@ -374,7 +374,7 @@ namespace dte
                         bool esEstadoValido = false;
                         int valorEstado = 0;
                         //Si el valor corresponde a algun nombre definido del enum
-                        if (Enum.TryParse(value.ToString(), out tipoDocumento))
+                        if (Enum.TryParse(value.ToString(), out tipoDocumento) && Enum.IsDefined(typeof(Tipos.EstadoRecepcionEnvio), tipoDocumento))
                         {
                             valorEstado = (int)tipoDocumento;
                             esEstadoValido = true;
@@ -439,9 +439,9 @@ namespace dte
                 // string that the short produces.
                 Tipos.EstadoRecepcionEnvio enumEstado = (Tipos.EstadoRecepcionEnvio)Enum.Parse(typeof(Tipos.EstadoRecepcionEnvio), this.EstadoRecepcionEnvio.ToString());
                 // The state's description is prefixed unless the text already contains it. For
-                // example, description "D" with value "x" gives "D. x". The prefix is added before
-                // the null/"null" checks, so those checks see the combined text.
-                if(!value.ToString().Contains(Tipos.GetDescription(enumEstado)))
+                // example, description "D" with value "x" gives "D. x". Null, "null" and DBNull
+                // get no prefix, so the checks below clear the glosa.
+                if(value != null && !value.Equals("null") && value != DBNull.Value && !value.ToString().Contains(Tipos.GetDescription(enumEstado)))
                     value = Tipos.GetDescription(enumEstado) + ". " + value.ToString();
                 // The added prefix counts toward the 256-character limit.
                 int l = 256;
@@ -609,7 +609,7 @@ namespace dte
                         bool esTipoValido = false;
                         int valorTipo = 0;
                         //Si el valor corresponde a algun nombre definido del enum
-                        if (Enum.TryParse(value.ToString(), out tipoDocumento))
+                        if (Enum.TryParse(value.ToString(), out tipoDocumento) && Enum.IsDefined(typeof(Tipos.TipoDTE), tipoDocumento))
                         {
                             valorTipo = (int)tipoDocumento;
                             esTipoValido = true;
@@ -966,7 +966,7 @@ namespace dte
                         bool esEstadoValido = false;
                         int valorEstado = 0;
                         //Si el valor corresponde a algun nombre definido del enum
-                        if (Enum.TryParse(value.ToString(), out tipoDocumento))
+                        if (Enum.TryParse(value.ToString(), out tipoDocumento) && Enum.IsDefined(typeof(Tipos.EstadoDTE), tipoDocumento))
                         {
                             valorEstado = (int)tipoDocumento;
                             esEstadoValido = true;
@@ -1028,9 +1028,9 @@ namespace dte
                 if (this.EstadoDTE.ToString() == string.Empty)
                     throw new Exception("No se puede guardar la glosa de un estado de recepcion que no se ha especificado.\nIndique el estado de recepcion del documento antes de continuar.");
                 Tipos.EstadoDTE enumEstado = (Tipos.EstadoDTE)Enum.Parse(typeof(Tipos.EstadoDTE), this.EstadoDTE.ToString());
-                // The state's description is prefixed unless already present, before the
-                // null/"null" checks. For example, description "D" with "x" gives "D. x".
-                if (!value.ToString().Contains(Tipos.GetDescription(enumEstado)))
+                // The state's description is prefixed unless already present; null, "null" and
+                // DBNull get none. For example, description "D" with "x" gives "D. x".
+                if (value != null && !value.Equals("null") && value != DBNull.Value && !value.ToString().Contains(Tipos.GetDescription(enumEstado)))
                     value = Tipos.GetDescription(enumEstado) + ". " + value.ToString();
                 // The 256-character limit includes the prefixed description.
                 int l = 256;
@@ -1422,7 +1422,7 @@ namespace dte
                         bool esEstadoValido = false;
                         int valorEstado = 0;
                         //Si el valor corresponde a algun nombre definido del enum
-                        if (Enum.TryParse(value.ToString(), out tipoDocumento))
+                        if (Enum.TryParse(value.ToString(), out tipoDocumento) && Enum.IsDefined(typeof(Tipos.EstadoRecepcionDocumento), tipoDocumento))
                         {
                             valorEstado = (int)tipoDocumento;
                             esEstadoValido = true;
@@ -1490,7 +1490,8 @@ namespace dte
                 Tipos.EstadoRecepcionDocumento enumEstado = (Tipos.EstadoRecepcionDocumento)Enum.Parse(typeof(Tipos.EstadoRecepcionDocumento), this.EstadoDocumento.ToString());
                 // The description is prefixed unless already contained. For example, description
                 // "D" with "x" gives "D. x", and the prefix counts toward the 256-character limit.
-                if(!value.ToString().Contains(Tipos.GetDescription(enumEstado)))
+                // Null, "null" and DBNull get no prefix.
+                if(value != null && !value.Equals("null") && value != DBNull.Value && !value.ToString().Contains(Tipos.GetDescription(enumEstado)))
                     value = Tipos.GetDescription(enumEstado) + ". " + value.ToString();
                 int l = 256;
                 if (value == null)

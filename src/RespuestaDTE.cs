@@ -402,10 +402,10 @@ namespace dte
                 int maxLarge = 10;
 
                 // Truncar el ID si viene mas largo que 10 dígitos:
-                if (value.ToString().Equals("null")) value = value.ToString().Substring(0, 10);
+                if (value?.ToString().Length > 10) value = value.ToString().Substring(0, 10);
                 // Values longer than 10 characters are cut rather than rejected, so "12345678901"
                 // becomes "1234567890" before it is parsed.
-                if (value.ToString().Length > maxLarge) value = value.ToString().Substring(0, maxLarge);
+                if (value?.ToString().Length > maxLarge) value = value.ToString().Substring(0, maxLarge);
 
                 // Data transform
                 if (value == null) _IDRespuesta = DBNull.Value;
@@ -479,7 +479,7 @@ namespace dte
                 else if (value.Equals("")) _Contacto = DBNull.Value;
                 else
                 {
-                    if (value.ToString().Length > maxLarge) _Contacto = value.ToString().Substring(0, maxLarge - 1);
+                    if (value.ToString().Length > maxLarge) _Contacto = value.ToString().Substring(0, maxLarge);
                     else _Contacto = value.ToString().Trim();
                 }
 

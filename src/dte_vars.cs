@@ -95,7 +95,7 @@ namespace dte
 
                     // Three forms are accepted: an enum member name, a numeric string tried only
                     // after the name, or a description looked up by text.
-                    if (Enum.TryParse(value.ToString(), out parsedEnum))
+                    if (Enum.TryParse(value.ToString(), out parsedEnum) && Enum.IsDefined(typeof(Tipos.TipoDescuentoRecargo), parsedEnum))
                     {
                         parsedInt = (int)parsedEnum;
                         validType = true;
@@ -191,13 +191,13 @@ namespace dte
 
 
                     // The symbol is stored either way: "%" or "$" as given, and an enum member as its
-                    // symbol. Any other input must be a boxed Tipos.TipoValor, and every member other
-                    // than Porcentaje is stored as "$".
+                    // symbol. Any other input must be a Tipos.TipoValor or its description, and every
+                    // member other than Porcentaje is stored as "$".
                     if (value.ToString() == "%")
                         _TipoValor = "%";
                     else if (value.ToString() == "$")
                         _TipoValor = "$";
-                    else if ((Tipos.TipoValor)value == Tipos.TipoValor.Porcentaje)
+                    else if ((value is Tipos.TipoValor ? (Tipos.TipoValor)value : Tipos.GetValueFromDescription<Tipos.TipoValor>(value.ToString())) == Tipos.TipoValor.Porcentaje)
                         _TipoValor = "%";
                     else
                         _TipoValor = "$";
@@ -361,7 +361,7 @@ namespace dte
 
                     // The stored value is the text as given, resolved the same way as
                     // TipoMovimiento.
-                    if (Enum.TryParse(value.ToString(), out parsedEnum))
+                    if (Enum.TryParse(value.ToString(), out parsedEnum) && Enum.IsDefined(typeof(Tipos.IndicadorExencion), parsedEnum))
                     {
                         parsedInt = (int)parsedEnum;
                         validType = true;
@@ -498,7 +498,7 @@ namespace dte
                 string docType = value.ToString().Trim();
 
                 // Check if it's the enum value.
-                if (Enum.TryParse(docType, out parsedEnum))
+                if (Enum.TryParse(docType, out parsedEnum) && Enum.IsDefined(typeof(Tipos.TipoDT), parsedEnum))
                 {
                     parsedInt = (int)parsedEnum;
                     isnumber = true;
@@ -744,7 +744,7 @@ namespace dte
                         int parsedInt = 0;
                         Tipos.CodigoReferencia parsedEnum;
 
-                        if (Enum.TryParse(value.ToString(), out parsedEnum))
+                        if (Enum.TryParse(value.ToString(), out parsedEnum) && Enum.IsDefined(typeof(Tipos.CodigoReferencia), parsedEnum))
                         {
                             parsedInt = (int)parsedEnum;
                             validType = true;
@@ -947,7 +947,7 @@ namespace dte
                         int parsedInt = 0;
                         Tipos.TipoDTE parsedEnum;
 
-                        if (Enum.TryParse(value.ToString(), out parsedEnum))
+                        if (Enum.TryParse(value.ToString(), out parsedEnum) && Enum.IsDefined(typeof(Tipos.TipoDTE), parsedEnum))
                         {
                             parsedInt = (int)parsedEnum;
                             validType = true;
@@ -1107,14 +1107,14 @@ namespace dte
             sb.AppendLine("<RutResponde>" + envRecb.Caratula.RutResponde?.ToString() + "</RutResponde>");
             sb.AppendLine("<RutRecibe>" + envRecb.Caratula.RutRecibe?.ToString() + "</RutRecibe>");
             // DBNull.Value converts to an empty string, so a contact field that was never set, or
-            // that was cleared, omits its element entirely. The null-conditional only guards the
-            // inner append; calling ToString on a null field here would throw first.
+            // that was cleared, omits its element entirely. Calling ToString on a null field here
+            // would throw.
             if (envRecb.Caratula.NombreContacto.ToString() != string.Empty)
-                sb.AppendLine("<NmbContacto>" + envRecb.Caratula.NombreContacto?.ToString() + "</NmbContacto>");
+                sb.AppendLine("<NmbContacto>" + Helper.ConvertirCaracterXML(envRecb.Caratula.NombreContacto.ToString()) + "</NmbContacto>");
             if (envRecb.Caratula.FonoContacto.ToString() != string.Empty)
-                sb.AppendLine("<FonoContacto>" + envRecb.Caratula.FonoContacto?.ToString() + "</FonoContacto>");
+                sb.AppendLine("<FonoContacto>" + Helper.ConvertirCaracterXML(envRecb.Caratula.FonoContacto.ToString()) + "</FonoContacto>");
             if (envRecb.Caratula.MailContacto.ToString() != string.Empty)
-                sb.AppendLine("<MailContacto>" + envRecb.Caratula.MailContacto?.ToString() + "</MailContacto>");
+                sb.AppendLine("<MailContacto>" + Helper.ConvertirCaracterXML(envRecb.Caratula.MailContacto.ToString()) + "</MailContacto>");
             // Reading FechaFirma when it is unset fixes the local time of this call as the signing
             // timestamp.
             sb.AppendLine("<TmstFirmaEnv>" + envRecb.Caratula.FechaFirma?.ToString() + "</TmstFirmaEnv>");

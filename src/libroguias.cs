@@ -463,9 +463,8 @@ namespace dte
                     _FechaResolucion = DBNull.Value;
                 else
                 {
-                    // The empty-string check runs before the "null" check. So "" throws, while
-                    // "null" and DBNull are stored as DBNull.
-                    if (value.ToString() == string.Empty)
+                    // "" throws, while "null" and DBNull are stored as DBNull.
+                    if (value.ToString() == string.Empty && value != DBNull.Value)
                         throw (new Exception("La fecha de la resolución no puede estar vacía."));
                     if ((value.ToString().Equals("null")) | (value == DBNull.Value))
                         _FechaResolucion = DBNull.Value;

@@ -16,7 +16,7 @@ namespace dte.Tests
             AEC_Caratula caratula = new AEC_Caratula();
             caratula.RutCedente = Datos.RutEmisor;
             caratula.RutCesionario = "96666666-6";
-            caratula.NombreContacto = "Ana Soto";
+            caratula.NombreContacto = "Ana Soto & <Cía>";
             caratula.TimestampFirmaEnvio = "2026-12-13T16:00:00";
 
             AEC_DTECedido cedido = new AEC_DTECedido();
@@ -43,7 +43,7 @@ namespace dte.Tests
                 new AEC_Cesion_TablaAutorizados { RutAutorizado = "11111111-1", NombreAutorizado = "Luisa Rojas" }
             };
             cesion.RutCesionario = "96666666-6";
-            cesion.NombreCesionario = "Factoring de Prueba";
+            cesion.NombreCesionario = "Factoring <Prueba> & Cía";
             cesion.DireccionCesionario = "Calle Dos 789";
             cesion.EmailCesionario = "cesionario@example.cl";
             cesion.MontoCesion = 17910;
@@ -60,14 +60,14 @@ namespace dte.Tests
             XmlNamespaceManager ns = Datos.Sii(doc);
             Assert.Equal("AEC1", doc.SelectSingleNode("/sii:AEC/sii:DocumentoAEC/@ID", ns).Value);
             Assert.Equal("96666666-6", Datos.Texto(doc, "//sii:DocumentoAEC/sii:Caratula/sii:RutCesionario"));
-            Assert.Equal("Ana Soto", Datos.Texto(doc, "//sii:DocumentoAEC/sii:Caratula/sii:NmbContacto"));
+            Assert.Equal("Ana Soto & <Cía>", Datos.Texto(doc, "//sii:DocumentoAEC/sii:Caratula/sii:NmbContacto"));
             Assert.Equal("T33F60", doc.SelectSingleNode("//sii:DocumentoDTECedido/sii:DTE/sii:Documento/@ID", ns).Value);
             Assert.Equal("2026-12-13T16:00:00", Datos.Texto(doc, "//sii:DocumentoDTECedido/sii:TmstFirma"));
             string cesionXPath = "//sii:Cesion/sii:DocumentoCesion/";
             Assert.Equal("60", Datos.Texto(doc, cesionXPath + "sii:IdDTE/sii:Folio"));
             Assert.Equal("17910", Datos.Texto(doc, cesionXPath + "sii:IdDTE/sii:MntTotal"));
             Assert.Equal(new[] { "Juan Pérez", "Luisa Rojas" }, doc.SelectNodes(cesionXPath + "sii:Cedente/sii:RUTAutorizado/sii:Nombre", ns).OfType<XmlNode>().Select(n => n.InnerText).ToArray());
-            Assert.Equal("Factoring de Prueba", Datos.Texto(doc, cesionXPath + "sii:Cesionario/sii:RazonSocial"));
+            Assert.Equal("Factoring <Prueba> & Cía", Datos.Texto(doc, cesionXPath + "sii:Cesionario/sii:RazonSocial"));
             Assert.Equal("17910", Datos.Texto(doc, cesionXPath + "sii:MontoCesion"));
             XmlNode condiciones = doc.SelectSingleNode(cesionXPath + "sii:OtrasCondiciones", ns);
             Assert.Equal("Pago a 30 días", condiciones.InnerText);

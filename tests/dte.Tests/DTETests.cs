@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using Xunit;
 
@@ -102,7 +103,52 @@ namespace dte.Tests
             Assert.Equal("$", porcentaje.TipoValor);
             porcentaje.TipoValor = Tipos.TipoValor.Peso;
             Assert.Equal("$", porcentaje.TipoValor);
+            porcentaje.TipoValor = "Porcentaje";
+            Assert.Equal("%", porcentaje.TipoValor);
+            Assert.Throws<KeyNotFoundException>(() => porcentaje.TipoValor = "Dólar");
             Assert.Equal("%", Datos.Texto(Datos.Factura(13).DTETimbradoFirmado, "//sii:DscRcgGlobal/sii:TpoValor"));
+        }
+
+        [Fact]
+        public void UnaGuiaDeExportacionLlevaSuTrasladoExcepcionalEnUnaCulturaMesPrimero()
+        {
+            CultureInfo cultura = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                DTE_EncabezadoDocumento enc = Datos.Encabezado(52, 14);
+                enc.TipoGuia = 8;
+                enc.IndicadorMontosBrutos = null;
+                enc.TipoEmisorTrasladoExcepcional = 4;
+                enc.FolioAutorizacion = 123;
+                enc.FechaFolioAutorizacion = "2020-05-01";
+                DTE guia = new DTE();
+                XmlDocument doc = guia.crearDTEXML(enc, Datos.Detalle(), null, null, Datos.Caf(52), Datos.Certificado());
+                Assert.Equal("4", Datos.Texto(doc, "//sii:Emisor/sii:CdgTraslado"));
+                Assert.Equal("123", Datos.Texto(doc, "//sii:Emisor/sii:FolioAut"));
+                Assert.Equal("2020-05-01", Datos.Texto(doc, "//sii:Emisor/sii:FchAut"));
+                Assert.Null(doc.SelectSingleNode("//sii:MntBruto", Datos.Sii(doc)));
+
+                DTE_EncabezadoDocumento sinEmisor = Datos.Encabezado(52, 15);
+                sinEmisor.TipoGuia = 9;
+                Assert.Equal("Debe seleccionar un tipo de emisor de traslado excepcional para guias de exportación.", Assert.Throws<Exception>(() => sinEmisor.TipoEmisorTrasladoExcepcional).Message);
+            }
+            finally { CultureInfo.CurrentCulture = cultura; }
+        }
+
+        [Fact]
+        public void UnCodigoNumericoNoDefinidoSeRechazaYUnEmisorExcepcionalVacioNoSeExige()
+        {
+            DTE_EncabezadoDocumento enc = Datos.Encabezado(33, 16);
+            Assert.Throws<Exception>(() => enc.TipoDTE = "99");
+            Assert.Throws<Exception>(() => enc.TipoDespacho = "7");
+            Assert.Throws<Exception>(() => enc.TipoGuia = "10");
+            Assert.Throws<Exception>(() => new DTE_TablaImpuestosAdicionalesRetenciones().TipoImpuestoRetencionAdicional = "999");
+            Assert.Equal(33, Convert.ToInt32(enc.TipoDTE));
+
+            Assert.Equal("", enc.TipoEmisorTrasladoExcepcional);
+            enc.TipoEmisorTrasladoExcepcional = "";
+            Assert.Equal("", enc.TipoEmisorTrasladoExcepcional);
         }
 
         [Fact]

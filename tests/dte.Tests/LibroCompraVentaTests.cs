@@ -183,5 +183,27 @@ namespace dte.Tests
             Assert.Equal("Debe ingresar el nombre o razón social cuando los documentos no son electrónicos", Assert.Throws<Exception>(() => papel.RazonSocial).Message);
             Assert.Equal("El tipo de documento no puede estar vacío.", Assert.Throws<Exception>(() => papel.TipoDocumento = "").Message);
         }
+
+        [Fact]
+        public void LosCodigosNoDefinidosSeRechazanYLosTotalesExigenSegunSuTipo()
+        {
+            Assert.Throws<Exception>(() => new LCV_Detalle().TipoDocumento = "99");
+            Assert.Throws<Exception>(() => new LCV_TablaIVAnoRecuperable().CodigoIVANoRecuperable = "99");
+            Assert.Throws<Exception>(() => new LCV_TotalesSegmento().TipoDocumento = "99");
+            Assert.Throws<Exception>(() => new LCV_TablaImpuestosRecargos().CodigoImpuestoRecargo = "999");
+
+            LCV_TotalesPeriodo periodo = new LCV_TotalesPeriodo();
+            Assert.Equal(DBNull.Value, periodo.TotalMontoIVAUsoComun);
+            periodo.TipoImpuesto = 2;
+            Assert.Equal("El monto total del IVA de uso común no puede estar vacío.", Assert.Throws<Exception>(() => periodo.TotalMontoIVAUsoComun = "").Message);
+            periodo.CantidadDocumentosIVARetenidoParcial = null;
+            Assert.Equal(DBNull.Value, periodo.TotalMontoIVARetenidoParcial);
+            periodo.CantidadDocumentosIVARetenidoParcial = 3;
+            Assert.Throws<Exception>(() => periodo.TotalMontoIVARetenidoParcial);
+
+            LCV_TotalesSegmento segmento = new LCV_TotalesSegmento();
+            segmento.TipoImpuesto = 2;
+            Assert.Equal("El monto total del IVA de uso común no puede estar vacío.", Assert.Throws<Exception>(() => segmento.TotalMontoIVAUsoComun).Message);
+        }
     }
 }

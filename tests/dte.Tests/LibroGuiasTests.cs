@@ -54,6 +54,9 @@ namespace dte.Tests
             libro.ResumenPeriodo = new LGD_ResumenPeriodo { TotalFoliosAnulados = 1, TotalGuiasVenta = 2, TotalMontoTotalGuiasVenta = 3570 };
             libro.ResumenPeriodo.TablaGuiasNOVenta = NoVenta();
             libro.Detalle = new List<LGD_Detalle> { Linea(1, null), Linea(2, 1), Linea(3, null) };
+            libro.Detalle[0].TipoDocumentoRefencia = "33";
+            libro.Detalle[1].TipoDocumentoRefencia = Tipos.TipoDTE.FacturaExentaElectronica;
+            libro.Detalle[2].TipoDocumentoRefencia = null;
 
             XmlDocument doc = libro.getLibroGuias(libro, Datos.Certificado());
             Assert.Equal(1, Datos.VerificarFirmas(doc));
@@ -79,6 +82,9 @@ namespace dte.Tests
             Assert.Equal("1", detalle[1]["Anulado"].InnerText);
             Assert.Null(detalle[0]["Anulado"]);
             Assert.Equal("3570", detalle[2]["MntTotal"].InnerText);
+            Assert.Equal("33", detalle[0]["TpoDocRef"].InnerText);
+            Assert.Equal("34", detalle[1]["TpoDocRef"].InnerText);
+            Assert.Null(detalle[2]["TpoDocRef"]);
             Assert.Equal("Cliente Guía", detalle[2]["RznSoc"].InnerText);
             Assert.Equal("2026-12-13T15:00:00", Datos.Texto(doc, "//sii:EnvioLibro/sii:TmstFirma"));
             Assert.Equal("El ID del envio no puede estar vacío.", Assert.Throws<Exception>(() => libro.EnvioID = "").Message);

@@ -28,6 +28,7 @@ namespace dte.Tests
         public void UnReciboSeFirmaYLeeConTodosSusCampos()
         {
             DetalleRecibo recibo = Recibo(40);
+            recibo.Recinto = "Bodega & <Patio> 2";
             recibo.Certificado = Datos.Certificado();
             Assert.Equal(1, Datos.VerificarFirmas(recibo.crearReciboXML(recibo)));
 
@@ -39,10 +40,12 @@ namespace dte.Tests
             Assert.Equal(Datos.RutEmisor, leido.RutEmisor);
             Assert.Equal("77222222-2", leido.RutReceptor);
             Assert.Equal("17850", leido.MontoTotal.ToString());
-            Assert.Equal("Bodega central", leido.Recinto);
+            Assert.Equal("Bodega & <Patio> 2", leido.Recinto);
             Assert.Equal("12345678-5", leido.RutFirma);
             Assert.Equal("2026-12-13T12:00:00", leido.FechaFirmaRecibo);
             Assert.Equal("El ID del recibo no puede estar vacío.", Assert.Throws<Exception>(() => leido.IDRecibo = "").Message);
+            Assert.Throws<Exception>(() => leido.TipoDocumento = "99");
+            Assert.Equal(33, Convert.ToInt32(leido.TipoDocumento));
         }
 
         [Theory]
@@ -59,7 +62,7 @@ namespace dte.Tests
             envio.Caratula.FechaFirma = "2026-12-13T12:30:00";
             if (conContacto)
             {
-                envio.Caratula.NombreContacto = "Ana Soto";
+                envio.Caratula.NombreContacto = "Ana Soto & <Ventas>";
                 envio.Caratula.FonoContacto = "+56 2 2345 6789";
                 envio.Caratula.MailContacto = "ana@example.cl";
             }
@@ -71,7 +74,7 @@ namespace dte.Tests
             Assert.Equal("77222222-2", leido.Caratula.RutResponde);
             Assert.Equal(Datos.RutEmisor, leido.Caratula.RutRecibe);
             Assert.Equal("2026-12-13T12:30:00", leido.Caratula.FechaFirma);
-            Assert.Equal(conContacto ? "Ana Soto" : (object)DBNull.Value, leido.Caratula.NombreContacto);
+            Assert.Equal(conContacto ? "Ana Soto & <Ventas>" : (object)DBNull.Value, leido.Caratula.NombreContacto);
             Assert.Equal(conContacto ? "ana@example.cl" : (object)DBNull.Value, leido.Caratula.MailContacto);
             Assert.Equal(new[] { "REC-41", "REC-42" }, leido.DetalleRecibos.Select(r => r.IDRecibo.ToString()).ToArray());
             Assert.Equal("Bodega central", leido.DetalleRecibos[1].Recinto);

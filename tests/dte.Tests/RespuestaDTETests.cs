@@ -111,6 +111,27 @@ namespace dte.Tests
         }
 
         [Fact]
+        public void LasGlosasYElIDDeRespuestaSeBorranConNull()
+        {
+            RespuestaDTE_Caratula caratula = Respuesta().Caratula;
+            caratula.IDRespuesta = null;
+            Assert.Equal(DBNull.Value, caratula.IDRespuesta);
+            caratula.IDRespuesta = 8;
+            caratula.IDRespuesta = "null";
+            Assert.Equal(DBNull.Value, caratula.IDRespuesta);
+
+            RespuestaDTE_RespuestaEnvios envio = Envio("envio1.xml", 1, 2);
+            envio.GlosaEstadoRecepcion = null;
+            Assert.Equal(DBNull.Value, envio.GlosaEstadoRecepcion);
+            TablaDocumentosIncluidosEnvio recepcion = envio.RecepcionDTE[0];
+            recepcion.GlosaEstadoRecepcionDocumento = null;
+            Assert.Equal(DBNull.Value, recepcion.GlosaEstadoRecepcionDocumento);
+            RespuestaDTE_RespuestaDocumentos resultado = Resultado(50, 0);
+            resultado.GlosaEstadoDTE = null;
+            Assert.Equal(DBNull.Value, resultado.GlosaEstadoDTE);
+        }
+
+        [Fact]
         public void LasDosListasDeResultadosSonExcluyentes()
         {
             RespuestaDTE respuesta = Respuesta();
