@@ -306,7 +306,7 @@ namespace dte
                         if (detalle.TipoGuia.ToString() != string.Empty) detalleXML.AppendLine("<TpoOper>" + detalle.TipoGuia?.ToString() + "</TpoOper>");
                         if (detalle.FechaGuia.ToString() != string.Empty) detalleXML.AppendLine("<FchDoc>" + detalle.FechaGuia?.ToString() + "</FchDoc>");
                         if (detalle.RutReceptor.ToString() != string.Empty) detalleXML.AppendLine("<RUTDoc>" + detalle.RutReceptor?.ToString() + "</RUTDoc>");
-                        if (detalle.RazonSocialReceptor.ToString() != string.Empty) detalleXML.AppendLine("<RznSoc>" + detalle.RazonSocialReceptor?.ToString() + "</RznSoc>");
+                        if (detalle.RazonSocialReceptor.ToString() != string.Empty) detalleXML.AppendLine("<RznSoc>" + Helper.ConvertirCaracterXML(detalle.RazonSocialReceptor.ToString()) + "</RznSoc>");
                         if (detalle.MontoNeto.ToString() != string.Empty) detalleXML.AppendLine("<MntNeto>" + detalle.MontoNeto?.ToString() + "</MntNeto>");
                         if (detalle.TasaImpuesto.ToString() != string.Empty) detalleXML.AppendLine("<TasaImp>" + detalle.TasaImpuesto?.ToString() + "</TasaImp>");
                         if (detalle.MontoIVA.ToString() != string.Empty) detalleXML.AppendLine("<IVA>" + detalle.MontoIVA?.ToString() + "</IVA>");

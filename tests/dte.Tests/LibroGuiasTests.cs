@@ -25,7 +25,7 @@ namespace dte.Tests
             linea.TipoGuia = 1;
             linea.FechaGuia = "2026-11-20";
             linea.RutReceptor = "77222222-2";
-            linea.RazonSocialReceptor = "Cliente Guía";
+            linea.RazonSocialReceptor = "Cliente & <Guía>";
             linea.MontoNeto = 1000 * folio;
             linea.TasaImpuesto = "19";
             linea.MontoIVA = 190 * folio;
@@ -85,7 +85,7 @@ namespace dte.Tests
             Assert.Equal("33", detalle[0]["TpoDocRef"].InnerText);
             Assert.Equal("34", detalle[1]["TpoDocRef"].InnerText);
             Assert.Null(detalle[2]["TpoDocRef"]);
-            Assert.Equal("Cliente Guía", detalle[2]["RznSoc"].InnerText);
+            Assert.Equal("Cliente & <Guía>", detalle[2]["RznSoc"].InnerText);
             Assert.Equal("2026-12-13T15:00:00", Datos.Texto(doc, "//sii:EnvioLibro/sii:TmstFirma"));
             Assert.Equal("El ID del envio no puede estar vacío.", Assert.Throws<Exception>(() => libro.EnvioID = "").Message);
         }
