@@ -53,19 +53,22 @@ namespace dte.Tests
             libro.IncluirResumenPeriodo = true;
             libro.IncluirDetalle = true;
             libro.Caratula = Caratula(operacion);
-            foreach (dynamic totales in new object[] { segmento, periodo })
+            LCV_TotalesSegmento notasSegmento = new LCV_TotalesSegmento();
+            LCV_TotalesPeriodo notasPeriodo = new LCV_TotalesPeriodo();
+            foreach (dynamic totales in new object[] { segmento, periodo, notasSegmento, notasPeriodo })
             {
-                totales.TipoDocumento = 33;
+                totales.TipoDocumento = ReferenceEquals(totales, notasSegmento) || ReferenceEquals(totales, notasPeriodo) ? 61 : 33;
                 totales.CantidadTotalDocumentos = 2;
                 totales.CantidadTotalAnulado = 1;
                 totales.TotalMontoExento = 0;
                 totales.TotalMontoNeto = 10000;
                 totales.TotalMontoIVA = 1900;
                 totales.TotalMontoTotal = 12215;
-                totales.TablaImpuestosORecargos = new List<LCV_TablaImpuestosRecargos> { new LCV_TablaImpuestosRecargos { CodigoImpuestoRecargo = 24, TotalMontoImpuestoRecargo = 315 } };
             }
-            libro.TotalesSegmento = new List<LCV_TotalesSegmento> { segmento };
-            libro.TotalesPeriodo = new List<LCV_TotalesPeriodo> { periodo };
+            segmento.TablaImpuestosORecargos = new List<LCV_TablaImpuestosRecargos> { new LCV_TablaImpuestosRecargos { CodigoImpuestoRecargo = 24, TotalMontoImpuestoRecargo = 315 } };
+            periodo.TablaImpuestosORecargos = new List<LCV_TablaImpuestosRecargos> { new LCV_TablaImpuestosRecargos { CodigoImpuestoRecargo = 24, TotalMontoImpuestoRecargo = 315 } };
+            libro.TotalesSegmento = new List<LCV_TotalesSegmento> { segmento, notasSegmento };
+            libro.TotalesPeriodo = new List<LCV_TotalesPeriodo> { periodo, notasPeriodo };
             libro.Detalle = new List<LCV_Detalle> { primera, Linea(101, true) };
             libro.getLibroCompraVenta(libro, operacion, Datos.Certificado());
             Assert.Equal(1, Datos.VerificarFirmas(libro.LibroXML));
@@ -79,7 +82,10 @@ namespace dte.Tests
             Assert.Equal(Datos.RutEmisor, leido.Caratula.RutEmisorLibro);
             Assert.Equal("2026-11", leido.Caratula.PeriodoTributario);
             Assert.Equal("MENSUAL", leido.Caratula.TipoLibro.ToString());
-            foreach (dynamic totales in new object[] { Assert.Single(leido.TotalesSegmento), Assert.Single(leido.TotalesPeriodo) })
+            Assert.Equal("61", leido.TotalesSegmento[1].TipoDocumento.ToString());
+            Assert.Empty(leido.TotalesSegmento[1].TablaImpuestosORecargos);
+            Assert.Empty(leido.TotalesPeriodo[1].TablaImpuestosORecargos);
+            foreach (dynamic totales in new object[] { leido.TotalesSegmento[0], leido.TotalesPeriodo[0] })
             {
                 Assert.Equal("33", totales.TipoDocumento.ToString());
                 Assert.Equal("2", totales.CantidadTotalDocumentos.ToString());
@@ -112,6 +118,7 @@ namespace dte.Tests
             Assert.Equal("VENTA", leido.Caratula.TipoOperacion.ToString());
             Assert.Empty(leido.TotalesSegmento[0].TablaLiquidaciones);
             Assert.Equal("95", Assert.Single(leido.TotalesPeriodo[0].TablaLiquidaciones).TotalValorIVAComisiones.ToString());
+            Assert.Empty(leido.TotalesPeriodo[1].TablaLiquidaciones);
             LCV_TablaLiquidaciones liquidacion = Assert.Single(leido.Detalle[0].TablaLiquidaciones);
             Assert.Equal("88333333-3", liquidacion.RutEmisor);
             Assert.Equal("500", liquidacion.TotalValorNetoComisiones.ToString());
@@ -139,6 +146,7 @@ namespace dte.Tests
             Assert.Empty(leido.TotalesSegmento[0].TablaIVANoRecuperable);
             LCV_TotalesPeriodo periodoLeido = leido.TotalesPeriodo[0];
             Assert.Equal("4", Assert.Single(periodoLeido.TablaIVANoRecuperable).CodigoIVANoRecuperable.ToString());
+            Assert.Empty(leido.TotalesPeriodo[1].TablaIVANoRecuperable);
             Assert.Equal("0.6", periodoLeido.FactorProporcionalidadIVA.ToString().Replace(Helper.Separador, "."));
             Assert.Equal("300", periodoLeido.TotalCreditoIVAUsoComun.ToString());
             Assert.Equal("50", periodoLeido.TotalImpuestoVehiculos.ToString());
