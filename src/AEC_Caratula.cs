@@ -202,7 +202,7 @@ namespace dte
                             // 2024-04-03T14:05:00, with no zone offset.
                             _TimestampFirmaEnvio = fecha.ToString("yyyy-MM-ddTHH:mm:ss");
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
                             // Every failure inside the try, including the length error above, is
                             // rethrown as this one message.

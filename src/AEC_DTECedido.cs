@@ -92,7 +92,7 @@ namespace dte
 
                             _TimestampFirmaAECDTECedido = fecha.ToString("yyyy-MM-ddTHH:mm:ss");
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
                             throw new Exception("El timestamp de la firma del envio tiene que ser un valor datetime");
                         }

@@ -1809,7 +1809,7 @@ namespace dte
                             throw new System.Exception(mensajeValorMenorQue0);
                         _TotalClausulaVentaExportacion = totalClausulaVentaExportacion.ToString().Replace(this.separador, ".");
                     }
-                    catch (FormatException exception)
+                    catch (FormatException)
                     {
                         throw new System.Exception(mensajeFormatoIncorrecto);
                     }
@@ -2060,7 +2060,7 @@ namespace dte
                             throw new System.Exception(mensajeValorMenorQue0);
                         _TotalPesoBruto = totalPesoBruto.ToString().Replace(this.separador,".");
                     }
-                    catch (FormatException exception)
+                    catch (FormatException)
                     {
                         throw new System.Exception(mensajeFormatoIncorrecto);
                     }
@@ -2153,7 +2153,7 @@ namespace dte
                             throw new System.Exception(mensajeValorMenorQue0);
                         _TotalPesoNeto = totalPesoNeto.ToString().Replace(this.separador, ".");
                     }
-                    catch (FormatException exception)
+                    catch (FormatException)
                     {
                         throw new System.Exception(mensajeFormatoIncorrecto);
                     }
@@ -2438,7 +2438,7 @@ namespace dte
                             throw new System.Exception(mensajeValorMenorQue0);
                         _TasaIVA = tasaIVA.ToString().Replace(this.separador , ".");
                     }
-                    catch (FormatException exception)
+                    catch (FormatException)
                     {
                         throw new System.Exception(mensajeFormatoIncorrecto);
                         }
@@ -2789,7 +2789,7 @@ namespace dte
                             throw new System.Exception(mensajeValorMenorQue0);
                         _TipoCambio = tipoCambio.ToString().Replace(this.separador, ".");
                     }
-                    catch (FormatException exception)
+                    catch (FormatException)
                     {
                         throw new System.Exception(mensajeFormatoIncorrecto);
                     }
@@ -2841,7 +2841,7 @@ namespace dte
                         decimal monto = decimal.Parse(value.ToString());
                         _MontoNetoOtraMoneda = monto.ToString().Replace(this.separador, ".");
                     }
-                    catch (FormatException exception)
+                    catch (FormatException)
                     {
                         throw new System.Exception(mensajeFormatoIncorrecto);
                     }
@@ -2892,7 +2892,7 @@ namespace dte
                         decimal monto = decimal.Parse(value.ToString());
                         _MontoExentoOtraMoneda = monto.ToString().Replace(this.separador, ".");
                     }
-                    catch (FormatException exception)
+                    catch (FormatException)
                     {
                         throw new System.Exception(mensajeFormatoIncorrecto);
                     }
@@ -2943,7 +2943,7 @@ namespace dte
                         decimal monto = decimal.Parse(value.ToString());
                         _MontoBaseCarneOtraMoneda = monto.ToString().Replace(this.separador, ".");
                     }
-                    catch (FormatException exception)
+                    catch (FormatException)
                     {
                         throw new System.Exception(mensajeFormatoIncorrecto);
                     }
@@ -3028,7 +3028,7 @@ namespace dte
                         decimal monto = decimal.Parse(value.ToString());
                         _IVAOtraMoneda = monto.ToString().Replace(this.separador, ".");
                     }
-                    catch (FormatException exception)
+                    catch (FormatException)
                     {
                         throw new System.Exception(mensajeFormatoIncorrecto);
                     }
@@ -3091,7 +3091,7 @@ namespace dte
                         decimal monto = decimal.Parse(value.ToString());
                         _IVANRotraMoneda = monto.ToString().Replace(this.separador, ".");
                     }
-                    catch (FormatException exception)
+                    catch (FormatException)
                     {
                         throw new System.Exception(mensajeFormatoIncorrecto);
                     }
@@ -3141,7 +3141,7 @@ namespace dte
                         decimal monto = decimal.Parse(value.ToString());
                         _MontoTotalOtraMoneda = monto.ToString().Replace(this.separador, ".");
                     }
-                    catch (FormatException exception)
+                    catch (FormatException)
                     {
                         throw new System.Exception(mensajeFormatoIncorrecto);
                     }

@@ -45,7 +45,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_NombreArchivo;
+                    return _NombreArchivo;
                 }
             }
             set
@@ -83,7 +83,7 @@ namespace dte
             {
                 if (_FechaRecepcionEnvio == null)
                     _FechaRecepcionEnvio = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
-                return (Object)_FechaRecepcionEnvio;
+                return _FechaRecepcionEnvio;
             }
             set
             {
@@ -129,7 +129,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_CodigoEnvio;
+                    return _CodigoEnvio;
                 }
             }
             set
@@ -192,7 +192,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_IDEnvio;
+                    return _IDEnvio;
                 }
             }
             set
@@ -237,12 +237,11 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_Digest;
+                    return _Digest;
                 }
             }
             set 
             {
-                int l = 30;
                 if (value == null)
                 {
                     _Digest = DBNull.Value;
@@ -270,7 +269,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_RutEmisor;
+                    return _RutEmisor;
                 }
             }
             set
@@ -308,7 +307,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_RutReceptor;
+                    return _RutReceptor;
                 }
             }
             set
@@ -344,7 +343,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_EstadoRecepcionEnvio;
+                    return _EstadoRecepcionEnvio;
                 }
             }
             set
@@ -426,7 +425,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_GlosaEstadoRecepcion;
+                    return _GlosaEstadoRecepcion;
                 }
             }
             set 
@@ -475,7 +474,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_NumeroDocumentos;
+                    return _NumeroDocumentos;
                 }
             }
             set
@@ -581,7 +580,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_TipoDocumento;
+                    return _TipoDocumento;
                 }
             }
             set
@@ -661,7 +660,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_Folio;
+                    return _Folio;
                 }
             }
             set
@@ -711,7 +710,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_FechaDocumento;
+                    return _FechaDocumento;
                 }
             }
             set
@@ -758,7 +757,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_RutEmisor;
+                    return _RutEmisor;
                 }
             }
             set
@@ -796,7 +795,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_RutReceptor;
+                    return _RutReceptor;
                 }
             }
             set
@@ -806,7 +805,7 @@ namespace dte
                 {
                     _RutReceptor = DBNull.Value;
                 }
-                else if (value.Equals("null") || value == (Object)DBNull.Value)
+                else if (value.Equals("null") || value == DBNull.Value)
                 {
                     _RutReceptor = DBNull.Value;
                 }
@@ -832,7 +831,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_MontoTotal;
+                    return _MontoTotal;
                 }
             }
             set
@@ -882,7 +881,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_CodigoEnvio;
+                    return _CodigoEnvio;
                 }
             }
             set
@@ -939,7 +938,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_EstadoDTE;
+                    return _EstadoDTE;
                 }
             }
             set
@@ -1018,7 +1017,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_GlosaEstadoDTE;
+                    return _GlosaEstadoDTE;
                 }
             }
             set
@@ -1064,7 +1063,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_CodigoMotivoRechazoDiscrepancia;
+                    return _CodigoMotivoRechazoDiscrepancia;
                 }
             }
             set
@@ -1132,7 +1131,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_TipoDocumento;
+                    return _TipoDocumento;
                 }
             }
             set
@@ -1182,7 +1181,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_Folio;
+                    return _Folio;
                 }
             }
             set
@@ -1230,7 +1229,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_FechaDocumento;
+                    return _FechaDocumento;
                 }
             }
             set
@@ -1274,7 +1273,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_RutEmisor;
+                    return _RutEmisor;
                 }
             }
             set
@@ -1311,7 +1310,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_RutReceptor;
+                    return _RutReceptor;
                 }
             }
             set
@@ -1347,7 +1346,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_MontoTotal;
+                    return _MontoTotal;
                 }
             }
             set
@@ -1395,7 +1394,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_EstadoDocumento;
+                    return _EstadoDocumento;
                 }
             }
             set
@@ -1477,7 +1476,7 @@ namespace dte
                 }
                 else
                 {
-                    return (Object)_GlosaEstadoDTE;
+                    return _GlosaEstadoDTE;
                 }
             }
             set
