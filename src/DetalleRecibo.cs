@@ -431,38 +431,38 @@ namespace dte
         /// </summary>
         public XmlDocument crearReciboXML(DetalleRecibo recb)
         {
-            StringBuilder variableParaXML = new StringBuilder();
-            variableParaXML.AppendLine("<Recibo xmlns=\"http://www.sii.cl/SiiDte\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" version=\"1.0\">");
-            variableParaXML.AppendLine("<DocumentoRecibo ID=\"" + recb.IDRecibo?.ToString() + "\">");
-            variableParaXML.AppendLine("<TipoDoc>" + recb.TipoDocumento?.ToString() + "</TipoDoc>");
-            variableParaXML.AppendLine("<Folio>" + recb.Folio?.ToString() + "</Folio>");
-            variableParaXML.AppendLine("<FchEmis>" + recb.FechaDocumento?.ToString() + "</FchEmis>");
-            variableParaXML.AppendLine("<RUTEmisor>" + recb.RutEmisor?.ToString() + "</RUTEmisor>");
-            variableParaXML.AppendLine("<RUTRecep>" + recb.RutReceptor?.ToString() + "</RUTRecep>");
-            variableParaXML.AppendLine("<MntTotal>" + recb.MontoTotal?.ToString() + "</MntTotal>");
-            variableParaXML.AppendLine("<Recinto>" + Helper.ConvertirCaracterXML(recb.Recinto.ToString()) + "</Recinto>");
-            variableParaXML.AppendLine("<RutFirma>" + recb.RutFirma?.ToString() + "</RutFirma>");
-            variableParaXML.AppendLine("<Declaracion>" + recb._Declaracion?.ToString() + "</Declaracion>");
-            variableParaXML.AppendLine("<TmstFirmaRecibo>" + recb.FechaFirmaRecibo?.ToString() + "</TmstFirmaRecibo>");
-            variableParaXML.AppendLine("</DocumentoRecibo>");
-            variableParaXML.AppendLine("</Recibo>");
+            StringBuilder sbRecibo = new StringBuilder();
+            sbRecibo.AppendLine("<Recibo xmlns=\"http://www.sii.cl/SiiDte\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" version=\"1.0\">");
+            sbRecibo.AppendLine("<DocumentoRecibo ID=\"" + recb.IDRecibo?.ToString() + "\">");
+            sbRecibo.AppendLine("<TipoDoc>" + recb.TipoDocumento?.ToString() + "</TipoDoc>");
+            sbRecibo.AppendLine("<Folio>" + recb.Folio?.ToString() + "</Folio>");
+            sbRecibo.AppendLine("<FchEmis>" + recb.FechaDocumento?.ToString() + "</FchEmis>");
+            sbRecibo.AppendLine("<RUTEmisor>" + recb.RutEmisor?.ToString() + "</RUTEmisor>");
+            sbRecibo.AppendLine("<RUTRecep>" + recb.RutReceptor?.ToString() + "</RUTRecep>");
+            sbRecibo.AppendLine("<MntTotal>" + recb.MontoTotal?.ToString() + "</MntTotal>");
+            sbRecibo.AppendLine("<Recinto>" + Helper.ConvertirCaracterXML(recb.Recinto.ToString()) + "</Recinto>");
+            sbRecibo.AppendLine("<RutFirma>" + recb.RutFirma?.ToString() + "</RutFirma>");
+            sbRecibo.AppendLine("<Declaracion>" + recb._Declaracion?.ToString() + "</Declaracion>");
+            sbRecibo.AppendLine("<TmstFirmaRecibo>" + recb.FechaFirmaRecibo?.ToString() + "</TmstFirmaRecibo>");
+            sbRecibo.AppendLine("</DocumentoRecibo>");
+            sbRecibo.AppendLine("</Recibo>");
 
-            XmlDocument docEnvioRecibo = new XmlDocument();
+            XmlDocument docRecibo = new XmlDocument();
             // Whitespace is preserved so that the document that is signed keeps exactly the layout
             // produced by the AppendLine calls above.
-            docEnvioRecibo.PreserveWhitespace = true;
-            docEnvioRecibo.LoadXml(variableParaXML.ToString());
+            docRecibo.PreserveWhitespace = true;
+            docRecibo.LoadXml(sbRecibo.ToString());
 
             // Signing needs IDRecibo to be set, because its text is the reference passed to the
             // signer.
-            Helper.FirmarDocumentoXml(ref docEnvioRecibo, recb.Certificado, recb.IDRecibo.ToString());
+            Helper.FirmarDocumentoXml(ref docRecibo, recb.Certificado, recb.IDRecibo.ToString());
             
             // Both copies are taken after signing, so ReciboXMLDoc and ReciboXML include the
             // signature.
-            _ReciboXMLDoc = docEnvioRecibo;
-            ReciboXML = docEnvioRecibo.OuterXml;
+            _ReciboXMLDoc = docRecibo;
+            ReciboXML = docRecibo.OuterXml;
 
-            return docEnvioRecibo;
+            return docRecibo;
         }
 
         /// <summary>

@@ -307,10 +307,10 @@ namespace dte
                 int decimales = 0;
                 int MaxLengthEnteros = 3;
                 int MaxLengthDecimales = 2;
-                string MLE = "La tasa de impuestos no puede tener m\xE1s de " + MaxLengthEnteros.ToString() + " enteros.";
-                string MLD = "La tasa de impuestos no puede tener m\xE1s de " + MaxLengthDecimales.ToString() + " decimales";
-                string NFE = "La tasa de impuestos debe ser num\xE9rica.";
-                string NZE = "La tasa de impuestos no puede ser menor que cero.";
+                string mensajeParteEntera = "La tasa de impuestos no puede tener m\xE1s de " + MaxLengthEnteros.ToString() + " enteros.";
+                string mensajeParteDecimal = "La tasa de impuestos no puede tener m\xE1s de " + MaxLengthDecimales.ToString() + " decimales";
+                string mensajeNoNumerico = "La tasa de impuestos debe ser num\xE9rica.";
+                string errorMenor = "La tasa de impuestos no puede ser menor que cero.";
 
                 // The point is swapped for the configured separator so that the split below and
                 // decimal.Parse both see one separator. With separador "," the input "19.25"
@@ -334,21 +334,21 @@ namespace dte
                 {
                     // Both length limits are checked before parsing. "1234" is rejected with the
                     // integer-count message even though it is a valid number.
-                    if (enteros > MaxLengthEnteros) throw new Exception(MLE);
-                    if (decimales > MaxLengthDecimales) throw new Exception(MLD);
+                    if (enteros > MaxLengthEnteros) throw new Exception(mensajeParteEntera);
+                    if (decimales > MaxLengthDecimales) throw new Exception(mensajeParteDecimal);
                     try
                     {
                         decimal d = decimal.Parse(value.ToString());
                         // Only FormatException is translated below. This negative-value exception
                         // therefore reaches the caller with its own message, and an
                         // OverflowException passes through untranslated.
-                        if (d < 0) throw new Exception(NZE);
+                        if (d < 0) throw new Exception(errorMenor);
                         // Stored as a string with "." as decimal point whatever the separator,
                         // e.g. 19,25 becomes "19.25". The stored value keeps the scale of the
                         // parsed decimal, so "19.50" stays "19.50".
                         _TasaImpuesto = d.ToString().Replace(separador, ".");
                     }
-                    catch (FormatException) { throw new Exception(NFE); }
+                    catch (FormatException) { throw new Exception(mensajeNoNumerico); }
                 }
             }
         }

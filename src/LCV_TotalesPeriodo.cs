@@ -86,31 +86,31 @@ namespace dte
                     try
                     {
                         Tipos.TipoDT result;
-                        bool quit = false;
-                        int earnings = 0;
+                        bool esValido = false;
+                        int codigo = 0;
 
                         // Three forms are accepted, tried in order: the enum member name, a
                         // numeric code that is defined in Tipos.TipoDT, or the enum description.
                         // The stored value is always the int code. Enum.TryParse also accepts
-                        // numeric strings, even undefined ones, because it is tried first. For
-                        // example, "999" is stored as 999 without the IsDefined check.
+                        // numeric strings, so its branch counts only when a member has that value;
+                        // an undefined code such as "999" is rejected by the integer branch.
                         if (Enum.TryParse(value.ToString(), out result) && Enum.IsDefined(typeof(Tipos.TipoDT), result))
                         {
-                            earnings = (int)result;
-                            quit = true;
+                            codigo = (int)result;
+                            esValido = true;
                         }
                         else
                         {
-                            if (!Int32.TryParse(value.ToString(), out earnings))
+                            if (!Int32.TryParse(value.ToString(), out codigo))
                             {
                                 try
                                 {
                                     // Any failure of the description lookup is swallowed, so an
-                                    // unknown text falls through to the exception below with quit
+                                    // unknown text falls through to the exception below with esValido
                                     // still false.
                                     result = Tipos.GetValueFromDescription<Tipos.TipoDT>(value.ToString());
-                                    earnings = (int)result;
-                                    quit = true;
+                                    codigo = (int)result;
+                                    esValido = true;
                                 }
                                 catch
                                 {
@@ -119,15 +119,15 @@ namespace dte
                             }
                             else
                             {
-                                if (Enum.IsDefined(typeof(Tipos.TipoDT), earnings))
+                                if (Enum.IsDefined(typeof(Tipos.TipoDT), codigo))
                                 {
-                                    quit = true;
+                                    esValido = true;
                                 }
                             }
                         }
 
-                        if (quit)
-                            _TipoDocumento = earnings;
+                        if (esValido)
+                            _TipoDocumento = codigo;
                         else
                             throw new System.Exception("El valor proporcionado no corresponde a un indicador de exencion");
                     }
@@ -163,26 +163,25 @@ namespace dte
                     try
                     {
                         Tipos.TipoImpuesto result;
-                        bool quit = false;
-                        int earnings = 0;
+                        bool esValido = false;
+                        int codigo = 0;
 
                         // The same three-way resolution as TipoDocumento, against
-                        // Tipos.TipoImpuesto. A numeric string is again taken by Enum.TryParse
-                        // before the IsDefined check can run.
+                        // Tipos.TipoImpuesto.
                         if (Enum.TryParse(value.ToString(), out result) && Enum.IsDefined(typeof(Tipos.TipoImpuesto), result))
                         {
-                            earnings = (int)result;
-                            quit = true;
+                            codigo = (int)result;
+                            esValido = true;
                         }
                         else
                         {
-                            if (!Int32.TryParse(value.ToString(), out earnings))
+                            if (!Int32.TryParse(value.ToString(), out codigo))
                             {
                                 try
                                 {
                                     result = Tipos.GetValueFromDescription<Tipos.TipoImpuesto>(value.ToString());
-                                    earnings = (int)result;
-                                    quit = true;
+                                    codigo = (int)result;
+                                    esValido = true;
                                 }
                                 catch
                                 {
@@ -191,15 +190,15 @@ namespace dte
                             }
                             else
                             {
-                                if (Enum.IsDefined(typeof(Tipos.TipoImpuesto), earnings))
+                                if (Enum.IsDefined(typeof(Tipos.TipoImpuesto), codigo))
                                 {
-                                    quit = true;
+                                    esValido = true;
                                 }
                             }
                         }
 
-                        if (quit)
-                            _TipoImpuesto = earnings;
+                        if (esValido)
+                            _TipoImpuesto = codigo;
                         else
                             throw new System.Exception("El valor proporcionado no corresponde a un indicador de exencion");
                     }
@@ -1147,10 +1146,10 @@ namespace dte
                 int NumeroMaximoParteEntera = 2;
                 int NumeroMaximoParteDecimal = 3;
 
-                string s1 = "El factor de proporcionalidad del IVA no puede tener más de " + NumeroMaximoParteEntera.ToString() + " enteros.";
-                string s2 = "El factor de proporcionalidad del IVA no puede tener más de " + NumeroMaximoParteDecimal.ToString() + " decimales";
-                string s3 = "El factor de proporcionalidad del IVA debe ser numérico.";
-                string s4 = "El factor de proporcionalidad del IVA no puede ser menor que cero.";
+                string mensajeParteEntera = "El factor de proporcionalidad del IVA no puede tener más de " + NumeroMaximoParteEntera.ToString() + " enteros.";
+                string mensajeParteDecimal = "El factor de proporcionalidad del IVA no puede tener más de " + NumeroMaximoParteDecimal.ToString() + " decimales";
+                string mensajeNoNumerico = "El factor de proporcionalidad del IVA debe ser numérico.";
+                string errorMenor = "El factor de proporcionalidad del IVA no puede ser menor que cero.";
 
                 // Dots are swapped for the culture's separator before splitting, so "12.345" and
                 // "12,345" are measured alike when the separator is a comma: 2 integer digits and
@@ -1182,10 +1181,10 @@ namespace dte
                     // The limits allow at most "99.999". The length checks run before parsing, so
                     // "123" fails with the integer-digit message even though it is numeric.
                     if (numeroMaximoDigitos_Entero > NumeroMaximoParteEntera)
-                        throw new System.Exception(s1);
+                        throw new System.Exception(mensajeParteEntera);
 
                     if (numeroMaximoDigitos_Decimal > NumeroMaximoParteDecimal)
-                        throw new System.Exception(s2);
+                        throw new System.Exception(mensajeParteDecimal);
 
                     try
                     {
@@ -1194,7 +1193,7 @@ namespace dte
                         FProporcionalidadIVA = decimal.Parse(value.ToString());
 
                         if (FProporcionalidadIVA < 0)
-                            throw new System.Exception(s4);
+                            throw new System.Exception(errorMenor);
 
                         // The parsed decimal is stored as a string with the culture separator
                         // turned back into a dot, so this property reads back a string and never a
@@ -1204,7 +1203,7 @@ namespace dte
                     }
                     catch (System.FormatException)
                     {
-                        throw new System.Exception(s3);
+                        throw new System.Exception(mensajeNoNumerico);
                     }
                 }
             }
