@@ -113,11 +113,11 @@ namespace dte
             if (enc.TipoDespacho.ToString() != string.Empty) xmlDTE.AppendLine("<TipoDespacho>" + enc.TipoDespacho + "</TipoDespacho>");
             // IndTraslado and TpoImpresion are written only for type 52; for other types these
             // fields are ignored even when set.
-            if (Convert.ToInt32(enc.TipoDTE) == 52) xmlDTE.AppendLine("<IndTraslado>" + enc.TipoGuia + "</IndTraslado>");
+            if (Convert.ToInt32(enc.TipoDTE) == (int)Tipos.TipoDTE.GuiaDespachoElectronica) xmlDTE.AppendLine("<IndTraslado>" + enc.TipoGuia + "</IndTraslado>");
             // Only the first letter of the enum name is written; leerDTEXML reverses this by
             // picking the first enum member whose name starts with that letter, so two members
             // sharing an initial letter cannot both be read back.
-            if (Convert.ToInt32(enc.TipoDTE) == 52) xmlDTE.AppendLine("<TpoImpresion>" + enc.TipoImpresion.ToString().Substring(0, 1) + "</TpoImpresion>");
+            if (Convert.ToInt32(enc.TipoDTE) == (int)Tipos.TipoDTE.GuiaDespachoElectronica) xmlDTE.AppendLine("<TpoImpresion>" + enc.TipoImpresion.ToString().Substring(0, 1) + "</TpoImpresion>");
             if (enc.IndicadorServicio.ToString() != string.Empty) xmlDTE.AppendLine("<IndServicio>" + enc.IndicadorServicio + "</IndServicio>");
             // MntBruto is written only when the value is not empty and is a number other than zero.
             if (enc.IndicadorMontosBrutos.ToString() != string.Empty && Convert.ToInt32(enc.IndicadorMontosBrutos) != 0) xmlDTE.AppendLine("<MntBruto>" + enc.IndicadorMontosBrutos + "</MntBruto>");
@@ -135,7 +135,7 @@ namespace dte
             xmlDTE.AppendLine("<GiroEmis>" + Helper.ConvertirCaracterXML(enc.GiroEmisor.ToString()) + "</GiroEmis>");
             xmlDTE.AppendLine("<Acteco>" + enc.CodigoActividadEconomica + "</Acteco>");
             //a.	CODIGO DE TRASLADO: 5.- Factura de Feria - 6.- Venta a Zona Franca Primaria
-            if (Convert.ToInt32(enc.TipoDTE) == 52)
+            if (Convert.ToInt32(enc.TipoDTE) == (int)Tipos.TipoDTE.GuiaDespachoElectronica)
                 if (enc.TipoEmisorTrasladoExcepcional.ToString() != string.Empty)
                 {
                     xmlDTE.AppendLine("<CdgTraslado>" + enc.TipoEmisorTrasladoExcepcional + "</CdgTraslado>");

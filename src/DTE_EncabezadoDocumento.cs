@@ -350,7 +350,7 @@ namespace dte
                 if (_TipoGuia == null)
                 {
                     _TipoGuia = string.Empty;
-                    if (Convert.ToInt32(TipoDTE) == 52)
+                    if (Convert.ToInt32(TipoDTE) == (int)Tipos.TipoDTE.GuiaDespachoElectronica)
                         throw new Exception("El tipo de indicador de traslado de bienes no puede estar vacío.");
                 }
 
@@ -365,7 +365,7 @@ namespace dte
                     _TipoGuia = string.Empty;
                     // In the setter, an empty value for type 52 throws only when
                     // verificarValoresVacios is true, unlike the getter.
-                    if (Convert.ToInt32(TipoDTE) == 52)
+                    if (Convert.ToInt32(TipoDTE) == (int)Tipos.TipoDTE.GuiaDespachoElectronica)
                         if (verificarValoresVacios)
                             throw new Exception("El tipo de guía no puede estar vacío.");
                 }
@@ -877,7 +877,7 @@ namespace dte
                 // For guía types 8 and 9, with verificarValoresVacios on, this getter throws while
                 // no value is stored. It reads TipoGuia, which in turn needs TipoDTE set.
                 if(verificarValoresVacios && TipoGuia.ToString() != string.Empty)
-                    if ((Convert.ToInt32(TipoGuia) == 8 | Convert.ToInt32(TipoGuia) == 9) && Convert.ToString(_TipoEmisorTrasladoExcepcional) == string.Empty)
+                    if ((Convert.ToInt32(TipoGuia) == (int)Tipos.TipoGuia.Traslado_para_exportación_no_venta | Convert.ToInt32(TipoGuia) == (int)Tipos.TipoGuia.Venta_para_exportación) && Convert.ToString(_TipoEmisorTrasladoExcepcional) == string.Empty)
                         throw new Exception("Debe seleccionar un tipo de emisor de traslado excepcional para guias de exportación.");
 
                 if (_TipoEmisorTrasladoExcepcional == null)
@@ -895,7 +895,7 @@ namespace dte
                     // the exception is thrown.
                     _TipoEmisorTrasladoExcepcional = string.Empty;
                     if(verificarValoresVacios && TipoGuia.ToString() != string.Empty)
-                        if (Convert.ToInt32(TipoGuia) == 8 | Convert.ToInt32(TipoGuia) == 9)
+                        if (Convert.ToInt32(TipoGuia) == (int)Tipos.TipoGuia.Traslado_para_exportación_no_venta | Convert.ToInt32(TipoGuia) == (int)Tipos.TipoGuia.Venta_para_exportación)
                             throw new Exception("El tipo de emisor de traslado excepcional no puede estar vacío.");
                 }
                 else
@@ -954,7 +954,7 @@ namespace dte
                 // throw that property's exception first. When the emitter type is 4, this getter
                 // throws while no folio is assigned.
                 if (TipoEmisorTrasladoExcepcional.ToString() != string.Empty)
-                    if (Convert.ToInt32(TipoEmisorTrasladoExcepcional) == 4 && Convert.ToString(_FolioAutorizacion) == string.Empty)
+                    if (Convert.ToInt32(TipoEmisorTrasladoExcepcional) == (int)Tipos.TipoEmisorTrasladoExcepcional.Contribuyente_autorizado && Convert.ToString(_FolioAutorizacion) == string.Empty)
                         throw new Exception("Debe ingresar el folio de autorización del SII cuando el tipo de emisor de traslado excepcional es \"Contribuyente autorizado\"");
 
                 if (_FolioAutorizacion == null)
@@ -988,7 +988,7 @@ namespace dte
                 // Same rule as FolioAutorizacion: an emitter type of 4 makes a read throw while no
                 // date is assigned.
                 if (TipoEmisorTrasladoExcepcional.ToString() != string.Empty)
-                    if (Convert.ToInt32(TipoEmisorTrasladoExcepcional) == 4 && Convert.ToString(_FechaFolioAutorizacion) == string.Empty)
+                    if (Convert.ToInt32(TipoEmisorTrasladoExcepcional) == (int)Tipos.TipoEmisorTrasladoExcepcional.Contribuyente_autorizado && Convert.ToString(_FechaFolioAutorizacion) == string.Empty)
                         throw new Exception("Debe ingresar el folio de autorización del SII cuando el tipo de emisor de traslado excepcional es \"Contribuyente autorizado\"");
 
                 if (_FechaFolioAutorizacion == null)
@@ -1076,7 +1076,7 @@ namespace dte
                 {
                     _DireccionEmisor = string.Empty;
                     if (verificarValoresVacios)
-                        if (Convert.ToInt32(TipoDTE) == 61 | 112 == Convert.ToInt32(TipoDTE) | 56 == Convert.ToInt32(TipoDTE) | 111 == Convert.ToInt32(TipoDTE))
+                        if (Convert.ToInt32(TipoDTE) == (int)Tipos.TipoDTE.NotaCreditoElectronica | (int)Tipos.TipoDTE.NotaCreditoExportacion == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoElectronica == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoExportacion == Convert.ToInt32(TipoDTE))
                             _DireccionEmisor = string.Empty;
                         else
                             throw new Exception("La dirección del emisor no puede estar vacía.");
@@ -1112,7 +1112,7 @@ namespace dte
                 {
                     _ComunaEmisor = string.Empty;
                     if (verificarValoresVacios)
-                        if (Convert.ToInt32(TipoDTE) == 61 | 112 == Convert.ToInt32(TipoDTE) | 56 == Convert.ToInt32(TipoDTE) | 111 == Convert.ToInt32(TipoDTE))
+                        if (Convert.ToInt32(TipoDTE) == (int)Tipos.TipoDTE.NotaCreditoElectronica | (int)Tipos.TipoDTE.NotaCreditoExportacion == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoElectronica == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoExportacion == Convert.ToInt32(TipoDTE))
                             _ComunaEmisor = string.Empty;
                         else
                             throw new Exception("La comuna del emisor no puede estar vacía.");
@@ -1253,7 +1253,7 @@ namespace dte
                     // Giro is optional for types 61, 112, 56, 111 and 110 when checking is on.
                     // Other types throw on a missing giro. The field becomes "" before the throw.
                     if (verificarValoresVacios)
-                        if (61 == Convert.ToInt32(TipoDTE) | 112 == Convert.ToInt32(TipoDTE) | 56 == Convert.ToInt32(TipoDTE) | 111 == Convert.ToInt32(TipoDTE) | 110 == Convert.ToInt32(TipoDTE))
+                        if ((int)Tipos.TipoDTE.NotaCreditoElectronica == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaCreditoExportacion == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoElectronica == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoExportacion == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.FacturaExportacion == Convert.ToInt32(TipoDTE))
                             _GiroReceptor = string.Empty;
                         else
                             throw new Exception("El giro del receptor no puede estar vacío.");
@@ -1269,7 +1269,7 @@ namespace dte
                 {
                     _GiroReceptor = string.Empty;
                     if (verificarValoresVacios)
-                        if (61 == Convert.ToInt32(TipoDTE) | 112 == Convert.ToInt32(TipoDTE) | 56 == Convert.ToInt32(TipoDTE) | 111 == Convert.ToInt32(TipoDTE) | 110 == Convert.ToInt32(TipoDTE))
+                        if ((int)Tipos.TipoDTE.NotaCreditoElectronica == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaCreditoExportacion == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoElectronica == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoExportacion == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.FacturaExportacion == Convert.ToInt32(TipoDTE))
                             _GiroReceptor = string.Empty;
                         else
                             throw new Exception("El giro del receptor no puede estar vacío.");
@@ -1295,7 +1295,7 @@ namespace dte
                     // Exemptions here are types 61, 112, 56 and 111. Type 110 is not among them,
                     // unlike giro and commune.
                     if (verificarValoresVacios)
-                        if (61 == Convert.ToInt32(TipoDTE) | 112 == Convert.ToInt32(TipoDTE) | 56 == Convert.ToInt32(TipoDTE) | 111 == Convert.ToInt32(TipoDTE))
+                        if ((int)Tipos.TipoDTE.NotaCreditoElectronica == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaCreditoExportacion == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoElectronica == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoExportacion == Convert.ToInt32(TipoDTE))
                             _DireccionReceptor = string.Empty;
                         else
                             throw new Exception("La dirección del receptor no puede estar vacía.");
@@ -1310,7 +1310,7 @@ namespace dte
                     _DireccionReceptor = string.Empty;
                     // Same exemption list as the getter.
                     if (verificarValoresVacios)
-                        if (61 == Convert.ToInt32(TipoDTE) | 112 == Convert.ToInt32(TipoDTE) | 56 == Convert.ToInt32(TipoDTE) | 111 == Convert.ToInt32(TipoDTE))
+                        if ((int)Tipos.TipoDTE.NotaCreditoElectronica == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaCreditoExportacion == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoElectronica == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoExportacion == Convert.ToInt32(TipoDTE))
                             _DireccionReceptor = string.Empty;
                         else
                             throw new Exception("La dirección del receptor no puede estar vacía.");
@@ -1333,7 +1333,7 @@ namespace dte
                     _ComunaReceptor = string.Empty;
                     // Exemptions here include type 110, in addition to 61, 112, 56 and 111.
                     if (verificarValoresVacios)
-                        if (61 == Convert.ToInt32(TipoDTE) | 112 == Convert.ToInt32(TipoDTE) | 56 == Convert.ToInt32(TipoDTE) | 111 == Convert.ToInt32(TipoDTE) | 110 == Convert.ToInt32(TipoDTE))
+                        if ((int)Tipos.TipoDTE.NotaCreditoElectronica == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaCreditoExportacion == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoElectronica == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoExportacion == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.FacturaExportacion == Convert.ToInt32(TipoDTE))
                             _ComunaReceptor = string.Empty;
                         else
                             throw new Exception("La comuna del receptor no puede estar vacía.");
@@ -1347,7 +1347,7 @@ namespace dte
                 {
                     _ComunaReceptor = string.Empty;
                     if (verificarValoresVacios)
-                        if (61 == Convert.ToInt32(TipoDTE) | 112 == Convert.ToInt32(TipoDTE) | 56 == Convert.ToInt32(TipoDTE) | 111 == Convert.ToInt32(TipoDTE) | 110 == Convert.ToInt32(TipoDTE) )
+                        if ((int)Tipos.TipoDTE.NotaCreditoElectronica == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaCreditoExportacion == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoElectronica == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.NotaDebitoExportacion == Convert.ToInt32(TipoDTE) | (int)Tipos.TipoDTE.FacturaExportacion == Convert.ToInt32(TipoDTE) )
                             _ComunaReceptor = string.Empty;
                         else
                             throw new Exception("La comuna del receptor no puede estar vacía.");
@@ -1377,7 +1377,7 @@ namespace dte
                     // The receptor city is required only for type 110 with checking on. All other
                     // types accept it empty.
                     if(verificarValoresVacios)
-                        if (110 == Convert.ToInt32(TipoDTE))
+                        if ((int)Tipos.TipoDTE.FacturaExportacion == Convert.ToInt32(TipoDTE))
                             throw new Exception("La ciudad del receptor extrangero no puede estar vacía.");
                 }
                 return _CiudadReceptor;
@@ -1389,7 +1389,7 @@ namespace dte
                 {
                     _CiudadReceptor = string.Empty;
                     if (verificarValoresVacios)
-                        if (110 == Convert.ToInt32(TipoDTE))
+                        if ((int)Tipos.TipoDTE.FacturaExportacion == Convert.ToInt32(TipoDTE))
                             throw new Exception("La ciudad del receptor extrangero no puede estar vacía.");
                     
                 }
@@ -2211,7 +2211,7 @@ namespace dte
                     _TotalBultos = string.Empty;
                     // A missing package total throws only for type 110 with checking on.
                     if(verificarValoresVacios)
-                        if (110 == Convert.ToInt32(TipoDTE))
+                        if ((int)Tipos.TipoDTE.FacturaExportacion == Convert.ToInt32(TipoDTE))
                             throw new Exception("El total de bultos no puede estar vacío.");
                 }
 
@@ -2292,7 +2292,7 @@ namespace dte
                     // to null or "null" (stored as ""), this cast throws InvalidCastException. For
                     // types 34, 110, 112 and 111 an unset exempt amount always throws, whatever
                     // the checking flag.
-                    if (34 == (Int16)TipoDTE | 110 == (Int16)TipoDTE | 112 == (Int16)TipoDTE | 111 == (Int16)TipoDTE)
+                    if ((int)Tipos.TipoDTE.FacturaExentaElectronica == (Int16)TipoDTE | (int)Tipos.TipoDTE.FacturaExportacion == (Int16)TipoDTE | (int)Tipos.TipoDTE.NotaCreditoExportacion == (Int16)TipoDTE | (int)Tipos.TipoDTE.NotaDebitoExportacion == (Int16)TipoDTE)
                         throw new Exception("El monto exento no puede estar vacío");
                     _MontoExento = string.Empty;
                 }
@@ -2305,7 +2305,7 @@ namespace dte
                 // even when verificarValoresVacios is false.
                 if (value.ToString().Equals(""))
                 {
-                    if (34 == (Int16)TipoDTE | 110 == (Int16)TipoDTE | 112 == (Int16)TipoDTE | 111 == (Int16)TipoDTE)
+                    if ((int)Tipos.TipoDTE.FacturaExentaElectronica == (Int16)TipoDTE | (int)Tipos.TipoDTE.FacturaExportacion == (Int16)TipoDTE | (int)Tipos.TipoDTE.NotaCreditoExportacion == (Int16)TipoDTE | (int)Tipos.TipoDTE.NotaDebitoExportacion == (Int16)TipoDTE)
                         throw new Exception("El monto exento no puede estar vacío");
                     _MontoExento = string.Empty;
 
